@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace DjvuTiffViewer
+{
+    static class ConsoleRoutines
+    {
+        public static string GetAppDataDir()
+        {
+            return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Pdf & Djvu Bookmarker\";
+        }
+        public static string GetAppDir()
+        {
+            return Application.StartupPath + @"\";
+        }
+
+        public static void ClearAllTiff()
+        {
+            string tmpdir = GetAppDataDir();
+            if ( Directory.Exists(tmpdir) )
+            {
+               string[] file = Directory.GetFiles( tmpdir);
+               foreach ( string fl in file )
+               {
+                   if ( Path.GetExtension( fl ).StartsWith(".tif") )
+                   {
+                       File.Delete(fl);
+                   }
+               }
+            }
+        }
+
+        public static string GetTifPage( string djvuFileName,int djvuPage)
+        {
+            string tifname = GetAppDataDir() + djvuPage.ToString() + ".tiff";
+            if (File.Exists(tifname))
+            {
+                return tifname;
+            }
+                
+            Process myProcess = new Process();
+            ProcessStartInfo myProcessStartInfo = new ProcessStartInfo("extract.bat");
+            myProcessStartInfo.WorkingDirectory = GetAppDir();
+            myProcessStartInfo.RedirectStandardError = true;
+            myProcessStartInfo.RedirectStandardOutput = true;
+            myProcessStartInfo.RedirectStandardInput = true;
+            myProcessStartInfo.UseShellExecute = false;
+            myProcessStartInfo.CreateNoWindow = true;
+            myProcessStartInfo.Arguments = "\"" + djvuFileName + "\" \"" + djvuPage.ToString() + "\" \"" + tifname + "\"";
+            myProcess.StartInfo = myProcessStartInfo;
+            myProcess.Start();
+            myProcess.WaitForExit();
+            if ( File.Exists( tifname ) )
+            {
+                return tifname;
+            }
+            else
+            {
+                return "";
+            }
+        }
+
+        public static string GetDjvuPagesCount(string djvuFileName)
+        {
+            ClearAllTiff();
+            Process myProcess = new Process();
+            ProcessStartInfo myProcessStartInfo = new ProcessStartInfo("pagescnt.bat");
+            myProcessStartInfo.WorkingDirectory = Application.StartupPath + @"\";
+            myProcessStartInfo.RedirectStandardError = true;
+            myProcessStartInfo.RedirectStandardOutput = true;
+            myProcessStartInfo.RedirectStandardInput = true;
+            myProcessStartInfo.UseShellExecute = false;
+            myProcessStartInfo.CreateNoWindow = true;
+            myProcessStartInfo.Arguments = "\"" + djvuFileName + "\"";
+            myProcess.StartInfo = myProcessStartInfo;
+            myProcess.Start();
+            string tmpStr = myProcess.StandardOutput.ReadToEnd().Replace(Environment.NewLine, "~");
+            string[] arr = tmpStr.Split('~');
+            myProcess.WaitForExit();
+            return arr[arr.Length - 2];
+        }
+    }
+}

@@ -1,0 +1,207 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Threading;
+using System.Windows.Forms;
+using System.Reflection;
+using System.Resources;
+using Aga.Controls.Tree;
+
+namespace Localizer
+{
+	public enum Languages
+	{
+        Russian = 0,
+        English
+	}
+
+	public class Locale
+	{
+		Languages _language;
+
+		public Languages Language
+		{
+			get { return _language; }
+			set
+			{
+				_language = value;
+
+				switch (_language)
+				{
+					case Languages.Russian:
+						System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ru");
+						break;
+					default:
+						System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en");
+						break;
+				}
+			}
+		}
+		
+		public void Invert()
+
+		{
+			if (Language == Languages.Russian)
+				Language = Languages.English;
+			else
+				Language = Languages.Russian;
+		}
+
+		public void SetToolTip(Control control, ResourceManager resources, ToolTip toolTip)
+		{
+			control.SuspendLayout();
+			try
+			{
+				string name = resources.GetObject(control.Name + ".ToolTipText") as string;
+				if (name != null && name != "")
+				{
+					toolTip.SetToolTip(control, name);
+				}
+			}
+			catch
+			{ }
+			control.ResumeLayout();
+		}
+
+		void RecurControls(Control parent, ResourceManager resources, ToolTip toolTip)
+		{
+			foreach (Control control in parent.Controls)
+			{
+				control.SuspendLayout();
+				try
+				{
+					string s = resources.GetObject(control.Name + ".ToolTip") as string;
+					if (s != null && s != "")
+					{
+						toolTip.SetToolTip(control, s);
+					}
+				}
+				catch
+				{
+				}
+				if ((control.Controls != null) && (control.Controls.Count > 0))
+					RecurControls(control, resources, toolTip);
+				control.ResumeLayout();
+			}
+		}
+
+		public void TranslateSimpleForm(Form form, System.ComponentModel.ComponentResourceManager resources)
+		{
+			foreach (Control control in form.Controls)
+			{
+				resources.ApplyResources(control, control.Name);
+				if (control is ComboBox)
+				{
+					for (int i = 0; i < ((ComboBox)control).Items.Count; i++)
+						((ComboBox)control).Items[i] = (string)resources.GetObject(((ComboBox)control).Name + ".Items" + (i < 1 ? "" : i.ToString()));
+				}
+			}
+			resources.ApplyResources(form, "$this");
+		}
+
+		public void TranslateForm(Control control, ToolTip toolTip)
+		{
+			string s = null;
+			Type ctrlType = control.GetType();
+			ResourceManager resources = new ResourceManager(ctrlType);
+			RecurControls(control, resources, toolTip);
+			FieldInfo[] fi = ctrlType.GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+			foreach (FieldInfo info in fi)
+			{
+				object o = info.GetValue(control);
+				System.Reflection.PropertyInfo prop = info.FieldType.GetProperty("Text");
+				if (prop != null)
+				{
+					// для меню строка в стандартных ресурсах выглядит другим образом!
+					if (o is Menu)
+					{
+						Menu menu = (Menu)info.GetValue(control);
+						foreach (MenuItem mi in menu.MenuItems)
+						{
+							foreach (FieldInfo info1 in fi)
+							{
+								if (info1.FieldType == typeof(MenuItem))
+								{
+									if (info1.GetValue(control) == mi)
+									{
+										string result = (string)resources.GetObject(info1.Name + ".Text");
+										mi.Text = result;
+										break;
+									}
+								}
+							}
+						}
+					}
+
+					if (o is ComboBox &&
+						control.Name != "EncodingSelector" &&
+						control.Name != "_djvuNamedPage" &&
+						control.Name != "_djvuExternalPage")
+					{
+						for (int i = 0; i < (o as ComboBox).Items.Count; i++)
+						{
+							string s2 = (o as ComboBox).Name + ".Items" + (i < 1 ? "" : i.ToString());
+							(o as ComboBox).Items[i] = (string)resources.GetObject(s2);
+						}
+
+					}
+					if (o is TreeView)
+					{
+						TreeView t = o as TreeView;
+						for (int i = 0; i < t.Nodes.Count; i++)
+						{
+							string s2 = t.Name + ".Nodes" + (i == 0 ? "" : i.ToString());
+							t.Nodes[i] = (TreeNode)resources.GetObject(s2);
+						}
+					}
+					if (o is TreeViewAdv)
+					{
+						TreeViewAdv treeView = o as TreeViewAdv;
+						treeView.Columns[0].Header = (string)resources.GetObject("ItemText.Header");
+						treeView.Columns[1].Header = (string)resources.GetObject("ItemClass.Header");
+					}
+
+					try
+					{
+						bool noTranslate = false;
+						if (o is ToolStripItem)
+						{
+							object tag = (o as ToolStripItem).Tag;
+							if (tag != null && tag.ToString() == "$DoNotTranslate")
+								noTranslate = true;
+						}
+
+						if (!noTranslate)
+						{
+							s = (string)resources.GetObject(info.Name + '.' + prop.Name);
+							if (s != null && s != "" && o != null)
+							{
+								prop.SetValue(o, s, null);
+							}
+						}
+					}
+					catch
+					{ }
+
+					prop = info.FieldType.GetProperty("ToolTipText");
+					if (prop != null)
+					{
+						try
+						{
+							s = (string)resources.GetObject(info.Name + '.' + prop.Name);
+							if (s != null && s != "" && o != null)
+							{
+								prop.SetValue(o, s, null);
+							}
+						}
+						catch
+						{ }
+					}
+				}
+			}
+
+			if (control.GetType().Name != "MainForm")
+				control.Text = (string)resources.GetObject("$this.Text");
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace TextControl
+{
+    public enum MemoryBoxModes
+    {
+        YesToAll,
+        YesToAllNoToAll
+    }
+}

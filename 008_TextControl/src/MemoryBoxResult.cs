@@ -1,0 +1,10 @@
+namespace TextControl
+{
+    public enum MemoryBoxResult
+    {
+        Yes,
+        YesToAll,
+        No,
+        NoToAll
+    }
+}

@@ -1,0 +1,10 @@
+namespace TextControl
+{
+    public enum Nearest
+    {
+        Prev,
+        Next,
+        NextMinusOne,
+        NextMinusTwo
+    }
+}
