@@ -99,7 +99,7 @@ namespace Localizer
 			resources.ApplyResources(form, "$this");
 		}
 
-		public void TranslateForm(Control control, ToolTip toolTip)
+		public void TranslateForm(Control control, ToolTip toolTip = null)
 		{
 			string s = null;
 			Type ctrlType = control.GetType();
