@@ -563,6 +563,7 @@ namespace PdfDjvuBookmarker.TreeControl
 		private void _tree_KeyUp(object sender, KeyEventArgs e)
 		{
 			_structure.SetModifiers(e.Shift, e.Control);
+			ExternalKeyUpAction(e);
 		}
 
 		private void _tree_MouseDown(object sender, MouseEventArgs e)
