@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using System.util;
 
 using Aga.Controls.Tree;
 using PdfDjvuBookmarker.TreeControl;
@@ -46,9 +47,9 @@ namespace PdfDjvuBookmarker
         PdfDictionary pageDictionary = pdfReader.GetPageN(pageNumber);
         PdfArray cropBox = null;
 
-        if (pageDictionary.Contains(PdfName.CROPBOX))
+        if (pageDictionary.Contains(PdfName.Cropbox))
         {
-          cropBox = pageDictionary.GetAsArray(PdfName.CROPBOX);
+          cropBox = pageDictionary.GetAsArray(PdfName.Cropbox);
           // The crop box array is lower-left x, lower-left y, upper-right x, upper-right y, so a
           // box of 10 20 500 700 becomes x 10, y 20, width 490, height 680.
           margins.Add(
@@ -97,7 +98,7 @@ namespace PdfDjvuBookmarker
         Path.GetExtension(fileName);
       try
       {
-        IList<Dictionary<string, object>> outline = new List<Dictionary<string, object>>();
+        IList<INullValueDictionary<string, object>> outline = new List<INullValueDictionary<string, object>>();
         AddTreeNodeToOutlineNode(outline, model.Nodes, saveWithTreeStructure);
 
         PdfReader pdfReader = new PdfReader(fileName);
@@ -135,13 +136,13 @@ namespace PdfDjvuBookmarker
     /// into children as a nested "Kids" list so order and nesting are kept; every node must be a
     /// MyNode.
     /// </summary>
-    static private void AddTreeNodeToOutlineNode(IList<Dictionary<string, object>> outline, IList<Node> nodes, bool saveWithTreeStructure)
+    static private void AddTreeNodeToOutlineNode(IList<INullValueDictionary<string, object>> outline, IList<Node> nodes, bool saveWithTreeStructure)
     {
       foreach (Aga.Controls.Tree.Node child in nodes)
       {
         MyNode node = child as MyNode;
 
-        Dictionary<string, object> tempDictionary = new Dictionary<string, object>();
+        NullValueDictionary<string, object> tempDictionary = new NullValueDictionary<string, object>();
         tempDictionary.Add("Title", node.Text);
 
         node.TryUpdateDictionaryColorAndStyle(tempDictionary);
@@ -156,7 +157,7 @@ namespace PdfDjvuBookmarker
 
         if (node.Nodes.Count > 0)
         {
-          IList<Dictionary<string, object>> childDictionary = new List<Dictionary<string, object>>();
+          IList<INullValueDictionary<string, object>> childDictionary = new List<INullValueDictionary<string, object>>();
           AddTreeNodeToOutlineNode(childDictionary, node.Nodes, saveWithTreeStructure);
           tempDictionary.Add("Kids", childDictionary);
         }
@@ -173,8 +174,8 @@ namespace PdfDjvuBookmarker
       {
         MessageBox.Show(LocRMSingleton.Instance.GetString("IsEncryptedBook"));
       }
-      IList<Dictionary<string, object>> bookmark = SimpleBookmark.GetBookmark(pdfReader); // return a bookmark
-      Dictionary<string, string> namedDestinations = SimpleNamedDestination.GetNamedDestination(pdfReader, false);
+      IList<INullValueDictionary<string, object>> bookmark = SimpleBookmark.GetBookmark(pdfReader); // return a bookmark
+      INullValueDictionary<string, string> namedDestinations = SimpleNamedDestination.GetNamedDestination(pdfReader, false);
 
       if (bookmark != null && bookmark.Count > 0)
       {
@@ -201,7 +202,7 @@ namespace PdfDjvuBookmarker
       }
     }
 
-    private static void AddOutlineNodesToTreeNode(TreeModel model, IList<Dictionary<string, object>> bookmark, Dictionary<string, string> namedDestinations, MyNode parentNode, ref int index)
+    private static void AddOutlineNodesToTreeNode(TreeModel model, IList<INullValueDictionary<string, object>> bookmark, INullValueDictionary<string, string> namedDestinations, MyNode parentNode, ref int index)
     {
       char[] charsToTrim = { '\0', '\n' };
       foreach (Dictionary<string, object> child in bookmark)
@@ -280,7 +281,7 @@ namespace PdfDjvuBookmarker
             parentNode.Nodes.Add(newNode);
 
           if (child.ContainsKey("Kids"))
-            AddOutlineNodesToTreeNode(model, child["Kids"] as List<Dictionary<string, object>>, namedDestinations, newNode, ref index);
+            AddOutlineNodesToTreeNode(model, child["Kids"] as IList<INullValueDictionary<string, object>>, namedDestinations, newNode, ref index);
         }
       }
     }

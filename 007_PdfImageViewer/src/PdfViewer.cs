@@ -7,6 +7,8 @@ namespace PdfImageViewer
 {
     public partial class PdfViewer : UserControl
     {
+        private PDFWrapper _pdfDoc;
+
         public PdfViewer()
         {
             InitializeComponent();
