@@ -206,6 +206,10 @@ namespace PdfDjvuBookmarker
         private System.Windows.Forms.ToolStripButton _grid;
         private System.Windows.Forms.ToolStripLabel toolStripLabel4;
         private System.Windows.Forms.ToolTip toolTip1;
+#if ADOBE
         private AxAcroPDFLib.AxAcroPDF _pdfViewer;
+#else
+        private PdfImageViewer.PdfViewer _pdfViewer;
+#endif
     }
 }

@@ -40,8 +40,12 @@ namespace PdfDjvuBookmarker
         }
         void InitializePdfViewer()
         {
+#if ADOBE
             _pdfViewer = new AxAcroPDFLib.AxAcroPDF();
             ((System.ComponentModel.ISupportInitialize)(this._pdfViewer)).BeginInit();
+#else
+            _pdfViewer = new PdfImageViewer.PdfViewer();
+#endif
             this.SuspendLayout();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationViewer));
             resources.ApplyResources(_pdfViewer, "_pdfViewer");
@@ -49,7 +53,9 @@ namespace PdfDjvuBookmarker
             _pdfViewer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Controls.Add(_pdfViewer);
             this.ResumeLayout();
+#if ADOBE
             ((System.ComponentModel.ISupportInitialize)(this._pdfViewer)).EndInit();
+#endif
         }
         private PointF _positionF;
         public PointF Position
@@ -123,11 +129,13 @@ namespace PdfDjvuBookmarker
         private void HidePanels()
         {
 
+#if ADOBE
             _pdfViewer.setShowToolbar(false);
             _pdfViewer.setPageMode("none");
             _pdfViewer.setLayoutMode("SinglePage");
             _pdfViewer.setView("Fit");
             _pdfViewer.setShowScrollbars(false);
+#endif
             if (_chEditPosition.Checked)
             {
                 _chEditPosition.Checked = false;
@@ -435,11 +443,18 @@ namespace PdfDjvuBookmarker
 
         internal void DetachFile()
         {
+#if !ADOBE
+            _pdfViewer.DetachFile();
+#endif
         }
 
         internal bool IsAdobe()
         {
+#if ADOBE
             return true;
+#else
+            return false;
+#endif
         }
 
         private void _picture_Click(object sender, EventArgs e)
