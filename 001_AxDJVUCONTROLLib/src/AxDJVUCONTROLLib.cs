@@ -232,7 +232,7 @@ namespace AxDJVUCONTROLLib
             parent.RaiseOnRequestPassword(parent, e);
         }
 
-        public virtual void DocumentExpired(string bstrUrl, out bool bOpenIt)
+        public virtual void DocumentExpired(string bstrUrl, ref bool bOpenIt)
         {
             var e = new _IDjVuCtlEvents_DocumentExpiredEvent(bstrUrl);
             parent.RaiseOnDocumentExpired(parent, e);
