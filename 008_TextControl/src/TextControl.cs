@@ -433,13 +433,24 @@ namespace TextControl
         public void ShowFiltered(int filterIndex)
         {
             var lines = new StringBuilder();
-            foreach (string line in _tbReport.Lines)
+            // Строки отчёта идут в порядке _errorList; оставляем в нём те же ошибки, что и в отчёте.
+            var errors = new List<ErrorDescription>();
+            string[] report = _tbReport.Lines;
+            for (int i = 0; i < report.Length && i < _errorList.Count; i++)
             {
-                if (((filterIndex == 1) & (line.StartsWith(_locRM.GetString("MonotoneError")))) ||
-                    ((filterIndex == 2) & (line.StartsWith(_locRM.GetString("UnnumberedError")))))
+                // AddReport пишет "<Line> N - <сообщение> : <текст>".
+                string line = report[i];
+                if (((filterIndex == 1) & (line.Contains(" - " + _locRM.GetString("MonotoneError") + " : "))) ||
+                    ((filterIndex == 2) & (line.Contains(" - " + _locRM.GetString("UnnumberedError") + " : "))))
+                {
                     lines.AppendLine(line);
+                    errors.Add(_errorList[i]);
+                }
             }
             _tbReport.Text = lines.ToString();
+            _errorList.Clear();
+            _errorList.AddRange(errors);
+            _errorLine = 0;
         }
 
         public void ReplaceSymbolToPageNumbers()
