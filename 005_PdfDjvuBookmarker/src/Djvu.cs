@@ -21,7 +21,10 @@ namespace PdfDjvuBookmarker
     { 
       Stack<MyNode> nodesStack = new Stack<MyNode>();
       CheckNodes(model.Nodes, nodesStack);
-      return nodesStack.ToArray();
+      // The stack lists the node with too many children first; callers want the path from the root.
+      MyNode[] path = nodesStack.ToArray();
+      Array.Reverse(path);
+      return path;
     }
 
     private static void CheckNodes(System.Collections.ObjectModel.Collection<Aga.Controls.Tree.Node> nodes, Stack<MyNode> nodesStack)

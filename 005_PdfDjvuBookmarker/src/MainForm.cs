@@ -929,7 +929,11 @@ namespace PdfDjvuBookmarker
 
         private BindingSource bindingSource1;
         private BindingSource bindingSource2;
+#if CAMINOVA
         private AxDJVUCONTROLLib.AxDjVuCtl _djvuViewer;
+#else
+        private DjvuTiffViewer.DjvuViewer _djvuViewer;
+#endif
 		private OpenFileDialog _openFileDialog;
 		private FolderBrowserDialog folderBrowserDialog1;
         private Aga.Controls.Tree.NodeControls.NodeTextBox nodeTextBox1;
@@ -1058,7 +1062,12 @@ namespace PdfDjvuBookmarker
 
 		private void InitializeDjvuViewer()
 		{
+#if CAMINOVA
 			_djvuViewer = new AxDJVUCONTROLLib.AxDjVuCtl();
+			_djvuViewer.PageChange += _djvuViewer_PageChange;
+#else
+			_djvuViewer = new DjvuTiffViewer.DjvuViewer();
+#endif
 			System.ComponentModel.ComponentResourceManager resources =
 				new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
 			container.Panel2.SuspendLayout();
@@ -1298,7 +1307,11 @@ namespace PdfDjvuBookmarker
 
 		private bool IsCaminova()
 		{
+#if CAMINOVA
 			return true;
+#else
+			return false;
+#endif
 		}
 
 		private bool IsAdobe()
@@ -1937,11 +1950,15 @@ namespace PdfDjvuBookmarker
 			}
 			else
 			{
+#if CAMINOVA
 				_djvuViewer.SRC = "file://" + _fileName;
 				_djvuViewer.Menu = "yes-File";
 				_djvuViewer.Toolbar = "autohide-zoom,-doublepage,-rotate,-calibrate,-ruler,"+
 					"-lizard,-fore,-color,-back,-bw,-save,-print,-rescombo,"+
 					"-zoomsel,-search,-print,-thumbnail";
+#else
+				_djvuViewer.SRC = _fileName;
+#endif
 				const int maxTries = 10;
 				for (int i = 0; i < maxTries; ++i)
 				{
@@ -2137,7 +2154,11 @@ namespace PdfDjvuBookmarker
 				_pdfViewer.Hide();
 				_pagesOver.Hide();
 			}
+#if CAMINOVA
 			_djvuViewer.page = pageNumber.ToString();
+#else
+			_djvuViewer.ShowPage(pageNumber);
+#endif
 		}
 
 		private void _djvuViewer_PageChange(object sender,
