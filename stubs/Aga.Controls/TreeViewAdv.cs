@@ -924,7 +924,7 @@ namespace Aga.Controls.Tree
 
 		internal void BeginEdit(NodeTextBox control)
 		{
-			TreeNodeAdv node = _current != null && IsMyNode(_current) ? _current : SelectedNode;
+			TreeNodeAdv node = SelectedNode;
 			if (node == null)
 				return;
 			if (_editor != null)
