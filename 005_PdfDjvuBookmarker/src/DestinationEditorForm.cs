@@ -102,7 +102,7 @@ namespace PdfDjvuBookmarker
         {
             IDestination destination = _node.Destination;
 
-            if (destination is Undefined)
+            if (destination is Destination.Undefined)
             {
                 SelectByClass(DestinationClass.Undefined);
             }
@@ -122,11 +122,11 @@ namespace PdfDjvuBookmarker
                     SelectByClass(DestinationClass.ExternalDjvuPage);
                 }
             }
-            else if (destination is DjvuNamedPage)
+            else if (destination is Destination.DjvuNamedPage)
             {
                 SelectByClass(DestinationClass.DjvuNamedPage);
             }
-            else if (destination is Hyperlink)
+            else if (destination is Destination.Hyperlink)
             {
                 SelectByClass(DestinationClass.Hyperlink);
             }

@@ -29,6 +29,12 @@ namespace PdfDjvuBookmarker
         View,
         Shift
     }
+
+    public enum BookClass
+    {
+        Pdf,
+        Djvu
+    }
 }
 
 namespace OfficePickers.ColorPicker

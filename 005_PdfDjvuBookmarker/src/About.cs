@@ -1,0 +1,34 @@
+/*
+ * Shows the program's logo, name and version.
+ */
+using System.Windows.Forms;
+using Localizer;
+
+namespace PdfDjvuBookmarker
+{
+    public partial class About : Form
+    {
+        public About()
+        {
+            InitializeComponent();
+            _logo.Image = Properties.Resources.logo;
+            _version.Text = GetVersion();
+        }
+
+        /// <summary>
+        /// The assembly version without its trailing ".0" parts, as the main window shows it.
+        /// </summary>
+        private static string GetVersion()
+        {
+            string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            while (version.EndsWith(".0"))
+                version = version.Substring(0, version.Length - 2);
+            return version;
+        }
+
+        internal void Translate(Locale locale)
+        {
+            locale.TranslateForm(this);
+        }
+    }
+}
