@@ -28,7 +28,7 @@ namespace PdfDjvuBookmarker {
                         caminova = true;
                     }
                 }
-                string filename = Path.GetDirectoryName(Application.ExecutablePath) + "\\pdb";
+                string filename = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "pdb");
                 if (adobe) {
                     filename += "Adobe";
                 }
