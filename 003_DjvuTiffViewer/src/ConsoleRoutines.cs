@@ -13,7 +13,7 @@ namespace DjvuTiffViewer
         }
         public static string GetAppDir()
         {
-            return Application.StartupPath + @"\";
+            return Application.StartupPath + Path.DirectorySeparatorChar;
         }
 
         public static void ClearAllTiff()
@@ -67,7 +67,7 @@ namespace DjvuTiffViewer
             ClearAllTiff();
             Process myProcess = new Process();
             ProcessStartInfo myProcessStartInfo = new ProcessStartInfo("pagescnt.bat");
-            myProcessStartInfo.WorkingDirectory = Application.StartupPath + @"\";
+            myProcessStartInfo.WorkingDirectory = GetAppDir();
             myProcessStartInfo.RedirectStandardError = true;
             myProcessStartInfo.RedirectStandardOutput = true;
             myProcessStartInfo.RedirectStandardInput = true;

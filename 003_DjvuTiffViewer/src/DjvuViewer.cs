@@ -3,6 +3,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.IO;
 using System.Windows.Forms;
 
 #endregion
@@ -53,7 +54,9 @@ namespace DjvuTiffViewer
             tiffName = ConsoleRoutines.GetTifPage(SRC, pageNumber);
             if (tiffName != "")
             {
-                Image img = Image.FromFile(tiffName);
+                // Read through the framework's file access, which maps the working folder's
+                // backslash path outside Windows; GDI+ would get the path unmapped.
+                Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(tiffName)));
                 int height = Height;
                 int width = (img.Width * height) / img.Height;
                 if (width > Width)

@@ -64,8 +64,9 @@ namespace PdfDjvuBookmarker
 
         public static string GetAppDir()
         {
-            // Trailing backslash added so file names can be appended.
-            return Application.StartupPath + "\\";
+            // Trailing separator added so file names can be appended; it is the scripts' working
+            // directory, which a backslash would spoil outside Windows.
+            return Application.StartupPath + Path.DirectorySeparatorChar;
         }
 
         public static void TryDeleteFile(string dsetFile)
