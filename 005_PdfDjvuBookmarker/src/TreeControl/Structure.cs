@@ -323,8 +323,8 @@ namespace PdfDjvuBookmarker.TreeControl
             int index = _tree.SelectedNode.Index;
             TreeNodeAdv parentNode = _tree.SelectedNode.Parent;
 
-            ShiftId((_tree.SelectedNode.Tag as MyNode).Id + 1);
             MyNode node = CreateNewNode(); 
+            ShiftId(node.Id);
 
             if (parentNode.Index == -1)
             {
@@ -415,8 +415,8 @@ namespace PdfDjvuBookmarker.TreeControl
             _tree.BeginUpdate();
 
             _tree.SelectedNode.Expand();
-            ShiftId((_tree.SelectedNode.Tag as MyNode).Id + 1);
             MyNode node = CreateNewNode();
+            ShiftId(node.Id);
             (_tree.SelectedNode.Tag as MyNode).Nodes.Add(node);
 
             SelectNode(node.Id);

@@ -294,18 +294,21 @@ namespace PdfDjvuBookmarker.TreeControl
 		{
 			_structure.SetModifiers(false, true);
 			_structure.ShiftRight();
+			_structure.SetModifiers(false, false);
 		}
 
 		private void miShiftRightAndTop_Click(object sender, EventArgs e)
 		{
 			_structure.SetModifiers(true, false);
 			_structure.ShiftRight();
+			_structure.SetModifiers(false, false);
 		}
 
 		private void miShiftRightAndBoth_Click(object sender, EventArgs e)
 		{
 			_structure.SetModifiers(true, true);
 			_structure.ShiftRight();
+			_structure.SetModifiers(false, false);
 		}
 
 		private void bntShiftTemplate_Click(object sender, EventArgs e)
