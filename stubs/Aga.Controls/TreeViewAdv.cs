@@ -630,8 +630,7 @@ namespace Aga.Controls.Tree
 				Rectangle back = new Rectangle(0, top, width, rowHeight);
 				if (!FullRowSelect && _nodeControls.Count > 0)
 					back = GetCellBounds(_nodeControls[0], node, row);
-				using (Brush brush = new SolidBrush(Focused || (_editor != null) ? SystemColors.Highlight : SystemColors.GrayText))
-					g.FillRectangle(brush, back);
+				g.FillRectangle(SystemBrushes.Highlight, back);
 			}
 			if (node == _current && Focused)
 				ControlPaint.DrawFocusRectangle(g, new Rectangle(0, top, width, rowHeight));
