@@ -723,6 +723,7 @@ namespace Aga.Controls.Tree
 			_editTimer.Stop();
 			if (_editor != null)
 				EndEdit(true);
+			bool wasFocused = Focused;
 			if (!Focused)
 				Focus();
 			base.OnMouseDown(e);
@@ -765,7 +766,8 @@ namespace Aga.Controls.Tree
 				else if (node.Selected && _selection.Count == 1)
 				{
 					_current = _selectionStart = node;
-					_editCandidate = node;
+					if (wasFocused)
+						_editCandidate = node;
 				}
 				else
 					SelectOnly(node);
