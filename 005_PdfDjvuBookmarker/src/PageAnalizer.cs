@@ -15,7 +15,7 @@ namespace PdfDjvuBookmarker
         /// Returns the y of the blank line just above each text row inside rect, relative to rect.Top,
         /// ascending; element 0 is always the top of rect (0). The higher the sensitivity (2 and up),
         /// the lighter a pixel may be to count as ink and the narrower a blank gap may be to part two
-        /// rows: a pixel is ink below brightness 255 - 255 / sensitivity, and rows part at a gap of
+        /// rows: a pixel is ink below brightness 128 + 5 * sensitivity, and rows part at a gap of
         /// 24 / sensitivity blank pixel lines or more. The image is disposed.
         /// </summary>
         public static List<int> AnalizeImage(Bitmap image, Rectangle rect, int sensitivity)
@@ -26,7 +26,7 @@ namespace PdfDjvuBookmarker
             rect.Intersect(new Rectangle(0, 0, image.Width, image.Height));
             if (rect.Width > 0 && rect.Height > 0)
             {
-                int darkness = 3 * (255 - 255 / sensitivity);
+                int darkness = 3 * (128 + 5 * sensitivity);
                 int minGap = Math.Max(1, 24 / sensitivity);
 
                 BitmapData data = image.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
