@@ -167,6 +167,8 @@ namespace PdfDjvuBookmarker
         {
             float w = _margins.Width;
             float h = _margins.Height;
+            // Before a page is shown there is nothing to fit the bars to (the ratios below would be NaN).
+            if (w == 0 || h == 0) return;
 
             float tw = _pdfViewer.Width;
             float th = _pdfViewer.Height;
