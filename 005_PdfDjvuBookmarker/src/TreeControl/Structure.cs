@@ -600,7 +600,7 @@ namespace PdfDjvuBookmarker.TreeControl
                 int lastIndex;
                 if (selectedIndex == 1)
                 {
-                    lastIndex = selectedIndex;
+                    lastIndex = selectedIndex - 1;
                 }
                 else
                 {

@@ -577,11 +577,13 @@ namespace PdfDjvuBookmarker.TreeControl
 			}
 			else
 			{
-				if (_lastButtons == MouseButtons.Left && e.Button == MouseButtons.Right)
+				// Mono reports every button held down, Windows only the one just pressed
+				MouseButtons pressed = e.Button & ~_lastButtons;
+				if (_lastButtons == MouseButtons.Left && pressed == MouseButtons.Right)
 				{
 					_structure.ShiftRight();
 				}
-				else if (_lastButtons == MouseButtons.Right && e.Button == MouseButtons.Left)
+				else if (_lastButtons == MouseButtons.Right && pressed == MouseButtons.Left)
 				{
 					_structure.ShiftLeft();
 				}
