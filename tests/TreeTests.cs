@@ -218,6 +218,29 @@ namespace Tests
         }
 
         [Fact]
+        public void SavesTheExpandedStateOnlyWhenAskedTo()
+        {
+            Func<string> opened = () => string.Join(",", _tree.TreeView.AllNodes.Where(n => ((MyNode)n.Tag).IsOpened).Select(n => ((MyNode)n.Tag).Text));
+            Func<string> expanded = () => string.Join(",", _tree.TreeView.AllNodes.Where(n => n.IsExpanded && n.Children.Count > 0).Select(n => ((MyNode)n.Tag).Text));
+            Item<ToolStripButton>("btnCollapseAll").PerformClick();
+            Key(Keys.Right);                                        // expands "Часть I"
+            _tree.UpdateIsOpen();                                   // as before saving a book
+            Assert.Equal("", opened());
+
+            Item<ToolStripButton>("chSaveStructure").PerformClick();
+            int changes = _changes;
+            Select("Глава 1");
+            Key(Keys.Right);
+            Assert.True(_changes > changes);
+            _tree.UpdateIsOpen();
+            Assert.Equal("Часть I,Глава 1", opened());
+
+            Item<ToolStripButton>("btnCollapseAll").PerformClick();
+            _tree.ExtractOpened();                                  // as after opening a book
+            Assert.Equal("Часть I,Глава 1", expanded());
+        }
+
+        [Fact]
         public void WritesSelectedTitlesInSentenceCase()
         {
             Open("ЧАСТЬ II. ОСНОВЫ ТЕОРИИ\t1\nГЛАВА 3. ВВЕДЕНИЕ В ТЕОРИЮ ЧИСЕЛ\t2\nОСТАЁТСЯ\t3\n");
