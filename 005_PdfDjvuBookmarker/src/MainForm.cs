@@ -1291,7 +1291,8 @@ namespace PdfDjvuBookmarker
 			
 			switch (_frmImport.Choice)
 			{
-				case ImportChoice.NoChoice: Close(); return;
+				// Closed after Load: a maximized form closed inside its Load cannot be shown on Mono.
+				case ImportChoice.NoChoice: BeginInvoke(new MethodInvoker(Close)); return;
 				case ImportChoice.New: CreateNew(); break;
 				case ImportChoice.Clipboard: ImportClipboard(); break;
 				case ImportChoice.Html: OpenHtml(); break;
