@@ -88,7 +88,12 @@ namespace PdfDjvuBookmarker
         void SensibilityRegulator_MouseDown (object sender, MouseEventArgs e)
         {
             _settingGrid = true;
-            SetTuneGridValue (e.X);
+            SetTuneGridValue (PointerX ());
+        }
+        // The pointer's x within this item; Mono hands item mouse events the tool strip's coordinates.
+        private int PointerX ()
+        {
+            return Owner.PointToClient (Control.MousePosition).X - Bounds.X;
         }
         private void SetTuneGridValue (int x)
         {
@@ -115,7 +120,7 @@ namespace PdfDjvuBookmarker
         void SensibilityRegulator_MouseMove (object sender, MouseEventArgs e)
         {
             if (_settingGrid)
-                SetTuneGridValue (e.X);
+                SetTuneGridValue (PointerX ());
         }
 
         void SensibilityRegulator_MouseEnter (object sender, EventArgs e)
