@@ -11,7 +11,8 @@ namespace PdfDjvuBookmarker
         public About()
         {
             InitializeComponent();
-            _logo.Image = Properties.Resources.logo;
+            // A copy: Mono's PictureBox draws nothing for the bitmap as the resource reader gives it.
+            _logo.Image = new System.Drawing.Bitmap(Properties.Resources.logo);
             _version.Text = GetVersion();
         }
 

@@ -231,7 +231,6 @@ namespace PdfDjvuBookmarker
             // _apply
             // 
             resources.ApplyResources(this._apply, "_apply");
-            this._apply.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this._apply.Name = "_apply";
             this._apply.UseVisualStyleBackColor = true;
             this._apply.Click += new System.EventHandler(this._apply_Click);
@@ -272,7 +271,7 @@ namespace PdfDjvuBookmarker
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this._apply;
+            this.CancelButton = this.button1;
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.panel2);

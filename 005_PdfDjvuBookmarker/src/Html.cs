@@ -32,8 +32,7 @@ namespace PdfDjvuBookmarker
       sw.WriteLine(prefix + "<ul>");
       foreach (MyNode node in nodes)
       {
-        sw.Write(prefix + "  <li><a href=\"" + WebUtility.HtmlEncode(node.Destination.ToHtmlString()) + "\">" +
-          WebUtility.HtmlEncode(node.Text) + "</a>");
+        sw.Write(prefix + "  <li><a href=\"" + Escape(node.Destination.ToHtmlString()) + "\">" + Escape(node.Text) + "</a>");
         if (node.Nodes.Count > 0)
         {
           sw.WriteLine();
@@ -43,6 +42,11 @@ namespace PdfDjvuBookmarker
         sw.WriteLine("</li>");
       }
       sw.WriteLine(prefix + "</ul>");
+    }
+
+    private static string Escape(string s)
+    {
+      return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
     }
 
     /// <summary>
