@@ -47,21 +47,25 @@ namespace Tests
         {
             var text = new Text();
             RichTextBox editor = text.Editor;
-            editor.Text = "Preface iii\nChapter one\n5\nChapter two 9\nChapter three 7";
+            editor.Text = "Preface iii\nChapter one\n5\nChapter two 9\nChapter three 7\nIndex (p. 20)";
             text.Check();
             Assert.Equal(new[] {
                 Strings.Line + "1 - " + Strings.UnnumberedError + " : Preface iii",
                 Strings.Line + "2 - " + Strings.UnnumberedError + " : Chapter one",
                 Strings.Line + "3 - " + Strings.OnlyNumber + " : 5",
-                Strings.Line + "5 - " + Strings.MonotoneError + " : Chapter three 7" }, Report(text));
+                Strings.Line + "5 - " + Strings.MonotoneError + " : Chapter three 7",
+                Strings.Line + "6 - " + Strings.UnnumberedError + " : Index (p. 20)" }, Report(text));
 
             var editorTools = Field<TextEditor>(text, "_textEditor");
             editorTools.RomanToArabic();
             Caret(editor, 1);
             editorTools.MergeNextLine();
-            editor.Select(editor.Text.LastIndexOf('7'), 1);
-            editorTools.ReplaceInSelection("7", "12");
-            Assert.Equal(new[] { "Preface 3", "Chapter one 5", "Chapter two 9", "Chapter three 12" }, editor.Lines);
+            // Selections over several lines, as the user makes them for the replace tools.
+            editor.SelectAll();
+            editorTools.ReplaceInSelection("three 7", "three 12");
+            editor.SelectAll();
+            editorTools.RegexpReplaceInSelection(@"(.*) \((p\.) (\d+)\)");
+            Assert.Equal("Preface 3\nChapter one 5\nChapter two 9\nChapter three 12\nIndex 20\n", editor.Text);
 
             text.Check();
             Assert.Equal(new[] { Strings.ErrorsNotFound }, Report(text));

@@ -570,7 +570,8 @@ namespace TextControl
         public void ReplaceInSelection(string findText, string replaceText)
         {
             int saveCurrentLine = _tbClipboard.SelectionStart;
-            var nextSelectionStart = _tbClipboard.SelectionStart + _tbClipboard.SelectionLength;
+            // SelectedText.Length: Mono counts each line break of the selection twice in SelectionLength.
+            var nextSelectionStart = _tbClipboard.SelectionStart + _tbClipboard.SelectedText.Length;
             _tbClipboard.Text = _tbClipboard.Text.Substring(0, _tbClipboard.SelectionStart) +
                                 _tbClipboard.SelectedText.Replace(findText, replaceText) +
                                 _tbClipboard.Text.Substring(nextSelectionStart,
@@ -586,7 +587,8 @@ namespace TextControl
         public void RegexpReplaceInSelection(string findText, string replaceText)
         {
             int saveCurrentLine = _tbClipboard.SelectionStart;
-            var nextSelectionStart = _tbClipboard.SelectionStart + _tbClipboard.SelectionLength;
+            // SelectedText.Length: Mono counts each line break of the selection twice in SelectionLength.
+            var nextSelectionStart = _tbClipboard.SelectionStart + _tbClipboard.SelectedText.Length;
             _tbClipboard.Text = _tbClipboard.Text.Substring(0, _tbClipboard.SelectionStart) +
                                 Regex.Replace(_tbClipboard.SelectedText, findText, replaceText) +
                                 _tbClipboard.Text.Substring(nextSelectionStart,
