@@ -128,6 +128,7 @@ namespace Tests
 
             Assert.Equal(new[] { "Pdf & Djvu Bookmarker", "Open a TXT table of contents", "File" }, englishTexts);
             Assert.Equal(ImportChoice.New, import.Choice);
+            Assert.True(_form.Enabled);
             Assert.Equal("Text", Field<object>(_form, "_viewStatus").ToString());
             Assert.True(Field<ToolStripMenuItem>(_form, "miEnglish").Checked);
             Assert.Equal("Quit", LocRMSingleton.Instance.GetString("QuitHeader"));

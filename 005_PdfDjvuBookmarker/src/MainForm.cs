@@ -1286,6 +1286,8 @@ namespace PdfDjvuBookmarker
 				}
 			}
 			_frmImport.ShowDialog();
+			// Mono leaves the owner disabled when a modal dialog ends by Hide, as Import does.
+			Enabled = true;
 			ShowAndActivate();
 			UpdateLocale();
 			
