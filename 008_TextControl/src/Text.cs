@@ -36,8 +36,8 @@ namespace TextControl
         {
             InitializeComponent();
             // Mono lays a text box in a tool strip out by its preferred width, which is 0 there.
-            tbFind.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
-            tbReplace.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
+            tbFind.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
+            tbReplace.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
             _textEditor = new TextEditor(_editor, _tbReport, TextControl.LocalStrings.LocalStrings.ResourceManager);
             cbFilter.SelectedIndex = 0;
         }
