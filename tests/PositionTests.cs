@@ -75,8 +75,9 @@ namespace Tests
             }
 
             // The test runner runs a shadow copy of the program, without the native library beside it.
-            string shadow = Path.GetDirectoryName(typeof(LocationViewer).Assembly.Location);
-            File.Copy(Path.Combine(Paths.Bin, "libwin32.so"), Path.Combine(shadow, "libwin32.so"), true);
+            string native = Path.Combine(Path.GetDirectoryName(typeof(LocationViewer).Assembly.Location), "libwin32.so");
+            if (!File.Exists(native))
+                File.Copy(Path.Combine(Paths.Bin, "libwin32.so"), native);
             viewer.StartEdit(LocationViewer.MoveMode.Vertical);
             List<int> rows = Field<List<int>>(viewer, "_rowLines");
             Assert.True(viewer.IsEditing());
