@@ -82,6 +82,8 @@ namespace Tests
             List<int> rows = Field<List<int>>(viewer, "_rowLines");
             Assert.True(viewer.IsEditing());
             Assert.Equal(4, rows.Count);
+            // The cursor starts at the bottom of the page; two rows up is the top row.
+            Assert.True(viewer.MoveUp());
             Assert.True(viewer.MoveUp());
             viewer.FinishEdit();
             viewer.UpdatePosition();

@@ -214,7 +214,8 @@ namespace PdfDjvuBookmarker
             if (len > _yPosition.Maximum) len = _yPosition.Maximum;
 
             _yPosition.Value = len;
-
+            _mousePoint.X = _xPosition.Left + (int)(((float)_xPosition.Width * ((float)_xPosition.Value) / _xPosition.Maximum));
+            _mousePoint.Y = _yPosition.Top + (int)(((float)_yPosition.Height * ((float)_yPosition.Value) / _yPosition.Maximum));
         }
         private void _picture_Paint(object sender, PaintEventArgs e)
         {
@@ -412,8 +413,8 @@ namespace PdfDjvuBookmarker
                     _rowLinesIndex = GetNearest(_mousePoint.Y);
                 }
 
-                _rowLinesIndex--;
-                if (_rowLinesIndex < 1) _rowLinesIndex = _rowLines.Count - 1;
+                _rowLinesIndex++;
+                if (_rowLinesIndex > _rowLines.Count - 1) _rowLinesIndex = 1;
 
                 UpdateMousePoint(0, _rowLines[_rowLinesIndex]);
                 _picture.Invalidate();
@@ -432,8 +433,8 @@ namespace PdfDjvuBookmarker
                     _rowLinesIndex = GetNearest(_mousePoint.Y);
                 }
 
-                _rowLinesIndex++;
-                if (_rowLinesIndex > _rowLines.Count - 1) _rowLinesIndex = 1;
+                _rowLinesIndex--;
+                if (_rowLinesIndex < 1) _rowLinesIndex = _rowLines.Count - 1;
 
                 UpdateMousePoint(0, _rowLines[_rowLinesIndex]);
                 _picture.Invalidate();
