@@ -145,6 +145,7 @@ namespace Tests
             selector.Shown += (s, e) => Field<Button>(selector, "_ok").PerformClick();
             Assert.Equal(DialogResult.OK, selector.ShowDialog());
             Assert.Equal(codePage, selector.Encoding.CodePage);
+            Assert.Equal(codePage, ((EncodingItem)Field<ComboBox>(selector, "_encodingSelector").SelectedItem).CodePage);
 
             var model = new TreeModel();
             bool treeMode = false;

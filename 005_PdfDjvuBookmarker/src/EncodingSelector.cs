@@ -258,7 +258,7 @@ namespace PdfDjvuBookmarker
         public EncodingItem(EncodingInfo info)
         {
             codePage = info.CodePage;
-            name = info.DisplayName;
+            name = info.GetEncoding().EncodingName;
         }
 
         public bool IsRussian()
