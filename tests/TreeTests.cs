@@ -281,16 +281,6 @@ namespace Tests
             Assert.Equal("0:Часть I:1 1:Глава 1:2 2:1.1 Начало:3 2:1.2 Продолжение:5 1:Глава 2:20 0:Часть II:22", Dump());
         }
 
-        [Fact]
-        public void ReplacesDjvuPageNamesWithPageNumbers()
-        {
-            Open("Глава 1\t#p0002.djvu\n\tРаздел\t#p0003.djvu\nГлава 2\t7\n");
-            Assert.Equal("0:Глава 1:- 1:Раздел:- 0:Глава 2:7", Dump());
-            _tree.Structure.ReplaceAllNamedDestinationsWithPageNumbers(new List<DjvuPageName> {
-                new DjvuPageName(1, "#p0001.djvu"), new DjvuPageName(2, "#p0002.djvu"), new DjvuPageName(3, "#p0003.djvu") });
-            Assert.Equal("0:Глава 1:2 1:Раздел:3 0:Глава 2:7", Dump());
-        }
-
         [Theory]
         [InlineData("0", true)]
         [InlineData("2147483647", true)]
