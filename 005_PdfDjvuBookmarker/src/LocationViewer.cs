@@ -92,8 +92,7 @@ namespace PdfDjvuBookmarker
                 if (_positionF.X < 0) _positionF.X = 0;
                 if (_positionF.Y <= 0) _positionF.Y = _margins.Height;
 
-                _mousePoint.X = _xPosition.Left + (int)(((float)_xPosition.Width * ((float)_xPosition.Value) / _xPosition.Maximum));
-                _mousePoint.Y = _yPosition.Top + (int)(((float)_yPosition.Height * ((float)_yPosition.Value) / _yPosition.Maximum));
+                SetTrackBarLocations();
             }
         }
 
