@@ -13,18 +13,9 @@ namespace PdfDjvuBookmarker
             InitializeComponent();
             // A copy: Mono's PictureBox draws nothing for the bitmap as the resource reader gives it.
             _logo.Image = new System.Drawing.Bitmap(Properties.Resources.logo);
-            _version.Text = GetVersion();
-        }
-
-        /// <summary>
-        /// The assembly version without its trailing ".0" parts, as the main window shows it.
-        /// </summary>
-        private static string GetVersion()
-        {
-            string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            while (version.EndsWith(".0"))
-                version = version.Substring(0, version.Length - 2);
-            return version;
+            // The assembly version without its trailing ".0" parts, as the main window shows it.
+            _version.Text = MainForm.DeleteUnnecessaryZeroes(
+                System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
         }
 
         internal void Translate(Locale locale)

@@ -1011,7 +1011,7 @@ namespace PdfDjvuBookmarker
 		private string _version = DeleteUnnecessaryZeroes(
 			System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
 
-		private static string DeleteUnnecessaryZeroes(string version)
+		internal static string DeleteUnnecessaryZeroes(string version)
 		{
 			string res = version;
 			while (res.EndsWith(".0"))
