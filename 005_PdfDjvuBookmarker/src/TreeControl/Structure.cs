@@ -186,12 +186,12 @@ namespace PdfDjvuBookmarker.TreeControl
             SetChanged();
         }
 
-        bool IsRoman(char c)
+        internal static bool IsRoman(char c)
         {
             return "IVXLCDM".Contains(c.ToString()); 
         }
 
-        public bool IsRoman(string s)
+        public static bool IsRoman(string s)
         {
             foreach (char c in s)
             {

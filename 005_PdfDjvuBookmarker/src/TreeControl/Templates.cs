@@ -110,23 +110,7 @@ namespace PdfDjvuBookmarker.TreeControl
 			string[] groups = pattern.TrimEnd('.').Split('.');
 			foreach (string group in groups)
 			{
-				if (!IsDigital(group) && !IsRomanGroup(group))
-				{
-					return false;
-				}
-			}
-			return true;
-		}
-
-		private static bool IsRomanGroup(string s)
-		{
-			if (s.Length == 0)
-			{
-				return false;
-			}
-			foreach (char c in s)
-			{
-				if ("IVXLCDM".IndexOf(c) < 0)
+				if (!IsDigital(group) && !(group.Length > 0 && Structure.IsRoman(group)))
 				{
 					return false;
 				}
@@ -146,7 +130,7 @@ namespace PdfDjvuBookmarker.TreeControl
 			{
 				bool digital = IsDigital(groups[g]);
 				int start = pos;
-				while (pos < title.Length && (digital ? char.IsDigit(title[pos]) && title[pos] < 128 : "IVXLCDM".IndexOf(title[pos]) >= 0))
+				while (pos < title.Length && (digital ? char.IsDigit(title[pos]) && title[pos] < 128 : Structure.IsRoman(title[pos])))
 				{
 					pos++;
 				}
