@@ -96,7 +96,7 @@ namespace Tests
                     {
                         Entry("Named", "Action", "GoTo", "Named", "chap2", "Style", "bold italic", "Open", "false", "Kids",
                             new List<INullValueDictionary<string, object>> { Entry("Site", "Action", "URI", "URI", "http://example.org/") }),
-                        Entry("Remote", "Action", "GoToR", "File", "other.pdf", "Page", "2 XYZ null null null"),
+                        Entry("Remote", "Action", "GoToR", "File", "other.pdf", "Page", "1 XYZ null null null"),
                     }),
                 Entry("Notes", "Action", "Launch", "File", "notes.txt"),
                 Entry("Title only"),
@@ -109,6 +109,7 @@ namespace Tests
                 "Chapter|0|FFFF0000|Bold|True|Page:(1 XYZ 72 700 null)\n" +
                 "  Named|1|FF000000|Bold, Italic|False|Page:2\n" +
                 "    Site|2|FF000000|Regular|True|Hyperlink:http://example.org/\n" +
+                // A remote page is counted from 0 in the file and from 1 in the tree.
                 "  Remote|3|FF000000|Regular|True|Page:other.pdf(2 XYZ null null null)\n" +
                 "Notes|4|FF000000|Regular|True|PdfOpenFile:notes.txt\n" +
                 "Title only|5|FF000000|Regular|True|Undefined:\n", Dump(model.Nodes));
@@ -146,6 +147,11 @@ namespace Tests
             Pdf.LoadTree(book, reopened);
             Assert.Equal(Dump(model.Nodes), Dump(reopened.Nodes));
             Assert.Equal(4, Pdf.GetPagesCount(book));
+            // The remote page 2 of the tree is written counted from 0.
+            var reader = new PdfReader(book);
+            var saved = (IList<INullValueDictionary<string, object>>)SimpleBookmark.GetBookmark(reader)[0]["Kids"];
+            reader.Close();
+            Assert.Equal("1 /XYZ null 300 null", saved[0]["Page"]);
         }
 
         [Fact]

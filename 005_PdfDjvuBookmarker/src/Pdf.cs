@@ -247,7 +247,10 @@ namespace PdfDjvuBookmarker
               case "GoToR":
                 string file = child["File"].ToString();
                 string remotePage = child["Page"].ToString();
-                newNode.Destination = new Page(ConvertFrom1252(file), remotePage);
+                Page remote = new Page(ConvertFrom1252(file), remotePage);
+                // The page of a remote destination is counted from 0; the tree shows it from 1.
+                remote.PageNumber++;
+                newNode.Destination = remote;
 
                 break;
               case "URI":

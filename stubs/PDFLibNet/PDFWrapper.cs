@@ -56,8 +56,8 @@ namespace PDFLibNet
         }
 
         /// <summary>
-        /// Renders CurrentPage at RenderDPI into the page bitmap that PageWidth, PageHeight and
-        /// DrawPageHDC use; the window handle is not drawn into.
+        /// Renders the crop box of CurrentPage, as a viewer shows it, at RenderDPI into the page bitmap
+        /// that PageWidth, PageHeight and DrawPageHDC use; the window handle is not drawn into.
         /// </summary>
         public bool RenderPage(IntPtr hwnd)
         {
@@ -70,7 +70,7 @@ namespace PDFLibNet
             try
             {
                 Run("pdftoppm", string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                    "-f {0} -l {0} -r {1} -singlefile -png {2} {3}", CurrentPage, RenderDPI, Quote(_fileName), Quote(prefix)));
+                    "-f {0} -l {0} -r {1} -cropbox -singlefile -png {2} {3}", CurrentPage, RenderDPI, Quote(_fileName), Quote(prefix)));
                 if (!File.Exists(png))
                     return false;
                 // The bitmap is copied so that the temporary file is not kept open.

@@ -311,7 +311,7 @@ namespace PdfDjvuBookmarker.Destination
                 if (IsPdfFile(_fileName))
                 {
                     dictionary.Add("Action", "GoToR");
-                    dictionary.Add("Page", _pageNumber + GetLocationString());
+                    dictionary.Add("Page", (_pageNumber - 1) + GetLocationString());
                     dictionary.Add("File", FileNameConverter.ConvertTo1252(_fileName));
                 }
                 else

@@ -2,6 +2,7 @@ using Aga.Controls.Tree;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Text;
 
 namespace PdfDjvuBookmarker.Destination
@@ -60,7 +61,7 @@ namespace PdfDjvuBookmarker.Destination
 
         public static IDestination TryCreateByCandidate(string path)
         {
-            if(path.Length>3 && path[1] ==':' && path[2] == '\\')
+            if((path.Length>3 && path[1] ==':' && path[2] == '\\') || (Path.DirectorySeparatorChar == '/' && Path.IsPathRooted(path)))
             {
                 return new PdfOpenFile(path);
             }
