@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
+using Aga.Controls.Tree.NodeControls;
 using PdfDjvuBookmarker;
 using PdfDjvuBookmarker.Destination;
 using PdfDjvuBookmarker.TreeControl;
@@ -143,6 +144,11 @@ namespace Tests
             Assert.Equal("0:Часть I:1 1:" + n + ":2 1:Глава 1:2 2:1.1 Начало:3 2:1.2 Продолжение:5 1:Вставка:5 1:Глава 2 и 3:8 2:"
                 + n + ":8 0:Часть II:10 1:Итоги:10", Dump());
             Assert.True(_changes > 0);
+
+            _tree.Structure.Changed = false;
+            ((NodeTextBox)_tree.TreeView.NodeControls[0]).BeginEdit();   // as a click on the selected row does
+            Type("Глава 2 и 4");
+            Assert.True(_tree.Structure.Changed);
         }
 
         [Fact]
@@ -236,6 +242,8 @@ namespace Tests
             Assert.Equal("Часть I,Глава 1", opened());
 
             Item<ToolStripButton>("btnCollapseAll").PerformClick();
+            Assert.Equal("", expanded());
+            Assert.Equal("Часть I", ((MyNode)_tree.TreeView.SelectedNode.Tag).Text);
             _tree.ExtractOpened();                                  // as after opening a book
             Assert.Equal("Часть I,Глава 1", expanded());
         }

@@ -45,6 +45,9 @@ namespace Aga.Controls.Tree.NodeControls
 
 		public event EventHandler<DrawEventArgs> DrawText;
 
+		/// <summary>Raised when an in-place edit is applied with a new label.</summary>
+		public event EventHandler LabelChanged;
+
 		/// <summary>Starts editing the current node in place; the result goes back through DataPropertyName.</summary>
 		public void BeginEdit()
 		{
@@ -64,8 +67,11 @@ namespace Aga.Controls.Tree.NodeControls
 		internal void SetLabel(TreeNodeAdv node, string value)
 		{
 			PropertyInfo property = GetProperty(node);
-			if (property != null && property.CanWrite)
-				property.SetValue(node.Tag, Convert.ChangeType(value, property.PropertyType), null);
+			if (property == null || !property.CanWrite || GetLabel(node) == value)
+				return;
+			property.SetValue(node.Tag, Convert.ChangeType(value, property.PropertyType), null);
+			if (LabelChanged != null)
+				LabelChanged(this, EventArgs.Empty);
 		}
 
 		private PropertyInfo GetProperty(TreeNodeAdv node)

@@ -102,6 +102,7 @@ namespace PdfDjvuBookmarker.TreeControl
 			_treeView.Model = _model;
 
 			_text.DrawText += _text_DrawText;
+			_text.LabelChanged += delegate { _structure.SetChanged(); };
 			_frmLevelTemplate = new LevelTemplate();
 			_frmLevelTemplate.ShowInTaskbar = false;
 		}
@@ -216,6 +217,8 @@ namespace PdfDjvuBookmarker.TreeControl
 			_treeView.BeginUpdate();
 			_treeView.CollapseAll();
 			_treeView.EndUpdate();
+			// No node is put back (and shown again) while the selection moves to the first node.
+			_lastSelectedNode = null;
 			SelectFirstNode();
 			if (chSaveStructure.Checked)
 			{
