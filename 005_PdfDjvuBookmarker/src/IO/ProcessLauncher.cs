@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 
 namespace PdfDjvuBookmarker.IO
@@ -8,7 +9,11 @@ namespace PdfDjvuBookmarker.IO
         {
             try
             {
-                Process.Start(url);
+                // Outside Windows a file or address is handed to the desktop's opener.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", "\"" + url + "\"");
+                else
+                    Process.Start(url);
             }
             catch
             {
