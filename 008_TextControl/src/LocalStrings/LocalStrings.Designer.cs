@@ -266,7 +266,7 @@ namespace TextControl.LocalStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Выделенная строка уже заканчивается номером. Заменить её номер номером с предыдущей страницы?.
+        ///   Looks up a localized string similar to Выделенная строка уже заканчивается номером. Добавить к ней номер ближайшей страницы?.
         /// </summary>
         internal static string SelectedStringIsAlreadyNumberEnded {
             get {
