@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -128,6 +129,43 @@ namespace Tests
             Txt.OpenFile(textFile, new TreeModel(), other, ref treeMode, Encoding.UTF8);
             Assert.False(treeMode);
             Assert.Equal(editor.Text, other.Text.TrimEnd('\n'));
+
+            // A line three levels deeper, then one back at the top.
+            File.WriteAllText(treeFile, "A\t1\n\t\t\tB\t2\nC\t3\n");
+            read = new TreeModel();
+            Txt.OpenFile(treeFile, read, new RichTextBox(), ref treeMode, Encoding.UTF8);
+            Assert.Equal("0:A:#1\n1:B:#2\n0:C:#3\n", Dump(read, true));
+        }
+
+        [Fact]
+        public void SaveAsTxtTakesPlainPagesAndRefusesOtherDestinations()
+        {
+            var form = new MainForm(new string[0]);
+            typeof(MainForm).GetMethod("CreateNew", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            var text = Field<TextControl.Text>(form, "_text");
+            text.Editor.Text = "Intro 1\nChapter one 5\n";
+            Field<ToolStripButton>(text, "btnTree").PerformClick();
+            Func<string> save = () =>
+            {
+                string shown = null;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                    if (dialog == null) return;
+                    timer.Dispose();
+                    shown = dialog.GetType().Name;
+                    dialog.DialogResult = DialogResult.Cancel;
+                };
+                timer.Start();
+                typeof(MainForm).GetMethod("miSaveTxt_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                return shown;
+            };
+
+            Assert.Equal("DialogForm", save());                                   // plain pages: the file dialog
+            ((MyNode)Field<Tree>(form, "_tree").Model.Nodes[1]).Destination = new Page(5, 10, 20);
+            Assert.Equal("MessageBoxForm", save());                               // a position: the refusal
+            form.Dispose();
         }
 
         /// <summary>The encoding dialog detects the encoding when shown; OK gives it to Txt.OpenFile, as MainForm does.</summary>
@@ -169,6 +207,8 @@ namespace Tests
                 new[] { @"D:\a b.pdf", "PdfOpenFile", @"D:\a b.pdf" },
                 new[] { "", "Undefined", "" },
                 new[] { "chapter", "Undefined", "" },
+                new[] { "#(5)", "DjvuNamedPage", "#(5)" },                     // brackets without a location
+                new[] { "#(other.djvu#5)", "DjvuNamedPage", "#(other.djvu#5)" },   // brackets holding a file reference
             };
             foreach (string[] c in cases)
             {
@@ -208,6 +248,10 @@ namespace Tests
                     result.GetType().Name + " " + result.ToHtmlString());
             }
             Assert.Null(new PdfExternalPage().GetDestination());
+            // In a DjVu book the files are offered for any destination, and no earlier choice is kept.
+            cases[4].Item1.TrySetDestination(new Undefined(), book, names, 100);
+            Assert.Null(cases[4].Item1.GetDestination());
+            Assert.Equal(2, Field<ComboBox>(cases[4].Item1, "_folderFiles").Items.Count);
             form.Dispose();
         }
 

@@ -1,4 +1,6 @@
 using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -8,6 +10,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
+using Microsoft.CSharp;
 using iTextSharp.text.pdf;
 using PdfDjvuBookmarker;
 using PdfDjvuBookmarker.TreeControl;
@@ -57,6 +60,8 @@ namespace Tests
             foreach (int y in new[] { 700, 560, 420 })
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "EXAMPLE ROW", 100, y, 0);
             cb.EndText();
+            doc.NewPage();
+            writer.PageEmpty = false;   // and a blank second page
             doc.Close();
             var form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), Size = new Size(700, 900) };
             var viewer = new LocationViewer { Dock = DockStyle.Fill };
@@ -87,9 +92,40 @@ namespace Tests
             Assert.True(viewer.MoveUp());
             viewer.FinishEdit();
             viewer.UpdatePosition();
-            form.Dispose();
-
             Assert.InRange(applied.Y, 725f, 745f);
+
+            // In both directions a row key keeps the column the mouse picked.
+            viewer.StartEdit(LocationViewer.MoveMode.Both);
+            typeof(LocationViewer).GetMethod("_picture_MouseMove", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(viewer, new object[] { null, new MouseEventArgs(MouseButtons.None, 0, 300, 500, 0) });
+            Assert.True(viewer.MoveUp());
+            viewer.FinishEdit();
+            viewer.UpdatePosition();
+            Assert.InRange(applied.X, 200f, 400f);
+
+            // A blank page has no row to move to.
+            viewer.SetCurrentPage(2);
+            viewer.StartEdit(LocationViewer.MoveMode.Vertical);
+            Assert.Single(rows = Field<List<int>>(viewer, "_rowLines"));
+            Assert.True(viewer.MoveDown());
+            Assert.True(viewer.MoveUp());
+            viewer.FinishEdit();
+            form.Dispose();
+        }
+
+        [Fact]
+        public void PositionBarThatWasNeverShownIsFinalizedQuietly()
+        {
+            // A finalizer that throws ends the process, so the bars are left to the collector in one of its own.
+            string exe = Path.Combine(Paths.Bin, "bars-" + Guid.NewGuid().ToString("N") + ".exe");
+            var options = new CompilerParameters(new[] { Path.Combine(Paths.Bin, "pdb.exe"), "System.dll", "System.Windows.Forms.dll" })
+                { GenerateExecutable = true, OutputAssembly = exe };
+            Assert.Empty(new CSharpCodeProvider().CompileAssemblyFromSource(options, "class P { static void Main() { for (int i = 0; i < 100; i++) " +
+                "new PdfDjvuBookmarker.VerticalPosition(); System.GC.Collect(); System.GC.WaitForPendingFinalizers(); } }").Errors);
+            Process run = Paths.RunMono(Paths.Bin, exe, "", null);
+            run.WaitForExit();
+            File.Delete(exe);
+            Assert.Equal(0, run.ExitCode);
         }
 
         [Fact]

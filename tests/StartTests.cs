@@ -184,6 +184,17 @@ namespace Tests
             _form.Show();
             Assert.Equal("No,Yes", Quit("Yes"));                               // unchanged: only the quit question
             Assert.False(_form.Visible);
+
+            _form = new MainForm(new[] { book });
+            _form.Show();
+            Field<ToolStripButton>(_form, "btnShiftDown").PerformClick();
+            ((MyNode)Field<Tree>(_form, "_tree").Model.Nodes[1]).Destination = new PdfDjvuBookmarker.Destination.Page("other.djvu", 2);
+            When(f => f.GetType().Name == "MessageBoxForm" && f.Controls.OfType<Button>().Count() == 1,
+                box => box.Controls.OfType<Button>().Single().PerformClick());   // a PDF book takes no DjVu page link
+            Assert.Equal("Cancel,No,Yes", Quit("Yes"));                        // the save fails: the window stays
+            Assert.True(_form.Visible);
+            Assert.Equal("Cancel,No,Yes", Quit("No"));
+            Assert.Equal(before, File.ReadAllBytes(book));
         }
 
         [Fact]

@@ -246,6 +246,10 @@ namespace Tests
             Assert.Equal("Часть I", ((MyNode)_tree.TreeView.SelectedNode.Tag).Text);
             _tree.ExtractOpened();                                  // as after opening a book
             Assert.Equal("Часть I,Глава 1", expanded());
+
+            _tree.ClearModelNodes();
+            Item<ToolStripButton>("btnExpandAsSelected").PerformClick();   // an empty tree has no node selected
+            Assert.Null(_tree.TreeView.SelectedNode);
         }
 
         [Fact]

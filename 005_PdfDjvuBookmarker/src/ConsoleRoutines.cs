@@ -107,10 +107,11 @@ namespace PdfDjvuBookmarker
             prc.StartInfo = psInfo;
             prc.Start();
             prc.WaitForExit();
+            prc.Close();
 
             FileInfo f = new FileInfo(bookmarkFileName);
-            // An empty output is treated as failure and deleted.
-            if (f.Length > 0)
+            // A missing or empty output is treated as failure and deleted.
+            if (f.Exists && f.Length > 0)
                 return bookmarkFileName;
             else
             {
@@ -148,6 +149,7 @@ namespace PdfDjvuBookmarker
                 prc.StartInfo = psInfo;
                 prc.Start();
                 prc.WaitForExit();
+                prc.Close();
             }
             catch (Exception ex)
             {
@@ -201,9 +203,10 @@ namespace PdfDjvuBookmarker
             prc.StartInfo = psInfo;
             prc.Start();
             prc.WaitForExit();
+            prc.Close();
 
             FileInfo f = new FileInfo(bookmarkFileName);
-            if (f.Length > 0)
+            if (f.Exists && f.Length > 0)
                 return bookmarkFileName;
             else
             {

@@ -44,11 +44,17 @@ namespace PdfDjvuBookmarker
     private static void SaveDset(string fileName, Aga.Controls.Tree.TreeModel model)
     {
       StreamWriter sw = new StreamWriter(fileName);
-      sw.WriteLine("(bookmarks");
-      for (int i = 0; i < model.Nodes.Count - 1; i++)
-        WriteNode((MyNode)model.Nodes[i], sw, 1, " ");
-      WriteNode((MyNode)model.Nodes[model.Nodes.Count - 1], sw, 2, " ");      
-      sw.Close();
+      try
+      {
+        sw.WriteLine("(bookmarks");
+        for (int i = 0; i < model.Nodes.Count - 1; i++)
+          WriteNode((MyNode)model.Nodes[i], sw, 1, " ");
+        WriteNode((MyNode)model.Nodes[model.Nodes.Count - 1], sw, 2, " ");      
+      }
+      finally
+      {
+        sw.Close();
+      }
     }
 
     public static List<DjvuPageName> LoadPageNames(string fileName)
@@ -157,7 +163,7 @@ namespace PdfDjvuBookmarker
       foreach (byte b in bs)
         if (b < 128)
         {
-          if (b == '\"')
+          if (b == '\"' || b == '\\')
             sb.Append("\\");
           sb.Append((char)b);
         }

@@ -3,7 +3,8 @@
  * Changing Value, Minimum or Maximum, or resizing the control, triggers a repaint. The pen and
  * brushes are created in the Load handler, so painting relies on Load having run first. Mouse
  * enter and leave switch between two brush sets, so the bar looks different while the pointer is
- * over it. The finalizer disposes those drawing objects.
+ * over it. Dispose releases those drawing objects, and the finalizer does when the control was
+ * never disposed and Load made them.
  */
 using System;
 using System.Drawing;
@@ -38,6 +39,13 @@ namespace PdfDjvuBookmarker {
             if( disposing ) {
                 if( components != null ) {
                     components.Dispose();
+                }
+                if( _borderPen != null ) {
+                    _borderPen.Dispose();
+                    _enteredFillBrush.Dispose();
+                    _leavedFillBrush.Dispose();
+                    _enteredWhiteBrush.Dispose();
+                    _leavedWhiteBrush.Dispose();
                 }
             }
             base.Dispose( disposing );
@@ -94,6 +102,7 @@ namespace PdfDjvuBookmarker {
         }
 
         ~HorizontalPosition() {
+            if( _borderPen == null ) return;
             _borderPen.Dispose();
             _enteredFillBrush.Dispose();
             _leavedFillBrush.Dispose();

@@ -232,6 +232,9 @@ namespace PdfDjvuBookmarker
             g.FillRectangle(br, 0, 0, _picture.Width, _mousePoint.Y);
             g.FillRectangle(br, 0, _mousePoint.Y, _mousePoint.X, _picture.Height);
             g.DrawLine(p2, 0, _mousePoint.Y, _picture.Width, _mousePoint.Y);
+            p.Dispose();
+            br.Dispose();
+            p2.Dispose();
         }
 
         private int GetNearest(int y)
@@ -262,13 +265,14 @@ namespace PdfDjvuBookmarker
 
             Rectangle r = new Rectangle(_xPosition.Left + (_xPosition.Width - w) / 2, _yPosition.Top, w, _yPosition.Height);
             _rowLines = PageAnalizer.AnalizeImage((Bitmap)(_picture.Image.Clone()), r, (int)(_vSensibility.Value / 5.0f) + 2);
-            _rowLinesIndex = GetNearest(_mousePoint.Y);
+            _rowLinesIndex = GetNearest(_mousePoint.Y - _yPosition.Top);
         }
 
         internal void StartEdit(MoveMode moveMode)
         {
             _moveMode = moveMode;
 
+            if (_picture.Image != null) _picture.Image.Dispose();
             _picture.Image = CaptureHelper.CaptureWindow(User32.GetDesktopWindow(), _pdfViewer.RectangleToScreen(_pdfViewer.DisplayRectangle));
 
             UpdateGrid();
@@ -321,7 +325,7 @@ namespace PdfDjvuBookmarker
                 }
                 else
                 {
-                    _mousePoint.Y = _rowLines[GetNearest(y)] + _yPosition.Top;
+                    _mousePoint.Y = _rowLines[GetNearest(y - _yPosition.Top)] + _yPosition.Top;
                 }
             }
         }
@@ -409,13 +413,13 @@ namespace PdfDjvuBookmarker
             {
                 if (!_keyboardRowSelection)
                 {
-                    _rowLinesIndex = GetNearest(_mousePoint.Y);
+                    _rowLinesIndex = GetNearest(_mousePoint.Y - _yPosition.Top);
                 }
 
                 _rowLinesIndex++;
-                if (_rowLinesIndex > _rowLines.Count - 1) _rowLinesIndex = 1;
+                if (_rowLinesIndex > _rowLines.Count - 1) _rowLinesIndex = Math.Min(1, _rowLines.Count - 1);
 
-                UpdateMousePoint(0, _rowLines[_rowLinesIndex]);
+                UpdateMousePoint(_mousePoint.X, _rowLines[_rowLinesIndex] + _yPosition.Top);
                 _picture.Invalidate();
                 _keyboardRowSelection = true;
                 return true;
@@ -429,13 +433,13 @@ namespace PdfDjvuBookmarker
             {
                 if (!_keyboardRowSelection)
                 {
-                    _rowLinesIndex = GetNearest(_mousePoint.Y);
+                    _rowLinesIndex = GetNearest(_mousePoint.Y - _yPosition.Top);
                 }
 
                 _rowLinesIndex--;
                 if (_rowLinesIndex < 1) _rowLinesIndex = _rowLines.Count - 1;
 
-                UpdateMousePoint(0, _rowLines[_rowLinesIndex]);
+                UpdateMousePoint(_mousePoint.X, _rowLines[_rowLinesIndex] + _yPosition.Top);
                 _picture.Invalidate();
                 _keyboardRowSelection = true; 
                 return true;

@@ -1375,7 +1375,7 @@ namespace PdfDjvuBookmarker
 			}
 			else if (res == DialogResult.Yes)
 			{
-				SaveBook();
+				canceled = !SaveBook();
 			}
 			return canceled;
 		}
@@ -2232,7 +2232,7 @@ namespace PdfDjvuBookmarker
 		/// </summary>
 		private void miSaveTxt_Click(object sender, EventArgs e)
 		{
-			if ((IsTreeStatus() && _tree.HasTooComplexForSaveTxtDestionations()) ||
+			if ((IsTreeStatus() && !_tree.HasTooComplexForSaveTxtDestionations()) ||
 				!IsTreeStatus())
 			{
 				ExportTxt();

@@ -96,12 +96,13 @@ namespace PdfDjvuBookmarker
       // makes the save fail, with a message box and a false result, if such a file already exists.
       string resultFileName = Path.GetDirectoryName(fileName) + @"\" + Path.GetFileNameWithoutExtension(fileName) + "_TOC" +
         Path.GetExtension(fileName);
+      PdfReader pdfReader = null;
       try
       {
         IList<INullValueDictionary<string, object>> outline = new List<INullValueDictionary<string, object>>();
         AddTreeNodeToOutlineNode(outline, model.Nodes, saveWithTreeStructure);
 
-        PdfReader pdfReader = new PdfReader(fileName);
+        pdfReader = new PdfReader(fileName);
         if (pdfReader.IsEncrypted())
         {
           pdfReader.Close();
@@ -126,6 +127,8 @@ namespace PdfDjvuBookmarker
       }
       catch (Exception e)
       {
+        if (pdfReader != null)
+          pdfReader.Close();
         MessageBox.Show(e.Message);
         return false;
       }

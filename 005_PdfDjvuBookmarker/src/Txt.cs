@@ -159,7 +159,7 @@ namespace PdfDjvuBookmarker
         else
           if (level < oldLevel)
             for (int i = 0; i < oldLevel - level; i++)
-              stack.Pop();
+              if (stack.Count > 0) stack.Pop();
 
         string pageName = ns[ns.Length - 1];
         node = new MyNode(ns[ns.Length - 2]);

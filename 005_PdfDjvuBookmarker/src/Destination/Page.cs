@@ -203,7 +203,7 @@ namespace PdfDjvuBookmarker.Destination
         /// <returns></returns>
         public static bool IsDjvuFile(string fileName)
         {
-            return fileName != null && Path.GetExtension(fileName).StartsWith(".djv");
+            return fileName != null && Path.GetExtension(fileName).StartsWith(".djv", StringComparison.OrdinalIgnoreCase);
         }
 
 
@@ -324,7 +324,7 @@ namespace PdfDjvuBookmarker.Destination
 
         private static bool IsPdfFile(string fileName)
         {
-            return fileName != null && fileName.Contains(".pdf");
+            return fileName != null && fileName.IndexOf(".pdf", StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         public bool IsPdfFile()
@@ -392,7 +392,8 @@ namespace PdfDjvuBookmarker.Destination
                     if (int.TryParse(candidate.Substring(1), out pageNumber))
                         return new Page(pageNumber);
                     var splittedCandidate = candidate.Split('(');
-                    if (splittedCandidate.Length == 2)
+                    string[] location;
+                    if (splittedCandidate.Length == 2 && (location = splittedCandidate[1].Split(' ')).Length > 1 && int.TryParse(location[0], out pageNumber))
                         return new Page(splittedCandidate[1].Substring(0, splittedCandidate[1].Length - 1));
                 }
                 else //file.djvu#123

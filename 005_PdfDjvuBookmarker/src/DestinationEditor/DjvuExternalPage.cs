@@ -30,7 +30,7 @@ namespace PdfDjvuBookmarker.DestinationEditor
 
         public void TrySetDestination(Destination.IDestination destination, string fileName, List<DjvuPageName> djvuPageNames, int pagesCount)
         {
-            if (destination is PdfDjvuBookmarker.Destination.Page)
+            if (destination is PdfDjvuBookmarker.Destination.Page || Page.IsDjvuFile(fileName))
             {
                 var destinationPage = destination as PdfDjvuBookmarker.Destination.Page;
 
@@ -38,7 +38,7 @@ namespace PdfDjvuBookmarker.DestinationEditor
                 {
                     _folderFiles.Items.Clear();
                     _folderFiles.Items.AddRange(GetFolderDjvuFiles(fileName).ToArray());
-                    if (destinationPage.IsDjvuFile())
+                    if (destinationPage != null && destinationPage.IsDjvuFile())
                     {
                         _pageNumber.Value = destinationPage.PageNumber;
                         var index = _folderFiles.FindString(destinationPage.FileName);

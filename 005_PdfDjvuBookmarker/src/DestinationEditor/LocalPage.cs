@@ -23,7 +23,7 @@ namespace PdfDjvuBookmarker.DestinationEditor
         {
             if(_locationGroup.Visible)
             {
-                return new Page((int)_pageNumber.Value, (float)(int)_x.Value, (float)(int)_y.Value);
+                return new Page((int)_pageNumber.Value, (float)_x.Value, (float)_y.Value);
             }
             else
             {

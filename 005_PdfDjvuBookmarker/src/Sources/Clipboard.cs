@@ -23,6 +23,7 @@ namespace PdfDjvuBookmarker.Sources
             rtb.Text = sb.ToString();
             rtb.SelectAll();
             rtb.Copy();
+            rtb.Dispose();
         }
 
         static void WriteNode(MyNode node, StringBuilder sb, string prefix)

@@ -240,6 +240,7 @@ namespace PdfDjvuBookmarker.TreeControl
 
 		private void btnExpandAsSelected_Click(object sender, EventArgs e)
 		{
+			if (_treeView.SelectedNode == null) return;
 			int level = _treeView.SelectedNode.Level;
 
 			_treeView.BeginUpdate();
@@ -646,7 +647,7 @@ namespace PdfDjvuBookmarker.TreeControl
 			foreach (var node in _treeView.AllNodes)
 			{
 				var dest = (node.Tag as MyNode).Destination;
-				if (!(dest is Undefined) || (dest is Page && (dest as Page).IsSimpleLocalFile()))
+				if (!(dest is Undefined) && !(dest is Page && (dest as Page).IsSimpleLocalFile()))
 				{
 					return true;
 				}
