@@ -72,6 +72,17 @@ namespace Tests
         }
 
         [Fact]
+        public void FillCharacterOfSuccessiveLinesBecomesThePageNumberAbove()
+        {
+            var text = new Text();
+            RichTextBox editor = text.Editor;
+            editor.Text = "Chapter one 5\nSection a \u2026\nSection b \u2026\nChapter two 9";
+            Caret(editor, 1);
+            Field<ToolStripButton>(text, "btnReplaceSymbol").PerformClick();
+            Assert.Equal("Chapter one 5\nSection a 5\nSection b 5\nChapter two 9", editor.Text);
+        }
+
+        [Fact]
         public void FilterKeepsOneKindOfErrorAndItsLinesLeadToTheText()
         {
             var text = new Text();

@@ -475,6 +475,7 @@ namespace TextControl
                             (priorPageNumber != ""))
                         {
                             ReplaceLine(i,s.Substring(0, s.Length - symbol.Length) + priorPageNumber);
+                            pageNumber = priorPageNumber;
                         }
                         priorPageNumber = pageNumber;
                     }
