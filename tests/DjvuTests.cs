@@ -205,6 +205,16 @@ namespace Tests
         }
 
         [Fact]
+        public void DjvuViewer_CountsNoPagesInAFileThatIsNotABook()
+        {
+            string file = Path.Combine(Paths.NewTempDir(), "notes.djvu");
+            File.WriteAllText(file, "not a book");
+            var viewer = new DjvuTiffViewer.DjvuViewer { SRC = file };
+
+            Assert.Equal(0, viewer.GetDocPagesCount());
+        }
+
+        [Fact]
         public void AttachAnotherBook_ShowsItsPagesNotThoseOfTheFirst()
         {
             string first = MakeBook(Paths.NewTempDir(), null);

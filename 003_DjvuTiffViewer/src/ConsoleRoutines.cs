@@ -77,9 +77,9 @@ namespace DjvuTiffViewer
             myProcess.StartInfo = myProcessStartInfo;
             myProcess.Start();
             string tmpStr = myProcess.StandardOutput.ReadToEnd().Replace(Environment.NewLine, "~");
-            string[] arr = tmpStr.Split('~');
+            string[] arr = tmpStr.Split(new char[] { '~' }, StringSplitOptions.RemoveEmptyEntries);
             myProcess.WaitForExit();
-            return arr[arr.Length - 2];
+            return arr.Length > 0 ? arr[arr.Length - 1] : "0";
         }
     }
 }
