@@ -51,7 +51,10 @@ namespace DjvuTiffViewer
             myProcessStartInfo.Arguments = "\"" + djvuFileName + "\" \"" + djvuPage.ToString() + "\" \"" + tifname + "\"";
             myProcess.StartInfo = myProcessStartInfo;
             myProcess.Start();
+            myProcess.BeginOutputReadLine();
+            myProcess.BeginErrorReadLine();
             myProcess.WaitForExit();
+            myProcess.Dispose();
             if ( File.Exists( tifname ) )
             {
                 return tifname;
@@ -76,9 +79,11 @@ namespace DjvuTiffViewer
             myProcessStartInfo.Arguments = "\"" + djvuFileName + "\"";
             myProcess.StartInfo = myProcessStartInfo;
             myProcess.Start();
+            myProcess.BeginErrorReadLine();
             string tmpStr = myProcess.StandardOutput.ReadToEnd().Replace(Environment.NewLine, "~");
             string[] arr = tmpStr.Split(new char[] { '~' }, StringSplitOptions.RemoveEmptyEntries);
             myProcess.WaitForExit();
+            myProcess.Dispose();
             return arr.Length > 0 ? arr[arr.Length - 1] : "0";
         }
     }
