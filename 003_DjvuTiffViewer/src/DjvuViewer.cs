@@ -71,8 +71,14 @@ namespace DjvuTiffViewer
                 gr.InterpolationMode = InterpolationMode.High;
                 gr.DrawImage(img, 0, 0, width, height);
                 gr.Flush();
+                gr.Dispose();
                 img.Dispose();
+                Image oldImg = _picture.Image;
                 _picture.Image = resizeImg;
+                if (oldImg != null)
+                {
+                    oldImg.Dispose();
+                }
                            
             }
         }
