@@ -202,7 +202,7 @@ namespace Tests
             Size a5 = picture.Image.Size;
             viewer.DetachFile();
             viewer.setCurrentPage(4);
-            Image kept = picture.Image;
+            Size kept = picture.Image.Size;
             File.Delete(book);
             File.Move(MakeBook(dir, null, "other.pdf"), book);
             viewer.LoadFile(book);
@@ -211,7 +211,7 @@ namespace Tests
             // A5 fills the height of the control; the landscape page of the new file fills its width.
             Assert.InRange(a5.Height, 390, 400);
             Assert.InRange(a5.Width * 595.0 / a5.Height, 415, 425);
-            Assert.Equal(a5, kept.Size);
+            Assert.Equal(a5, kept);
             Assert.InRange(picture.Image.Width, 285, 300);
             Assert.Equal((viewer.Width - picture.Width) / 2, picture.Left);
         }

@@ -93,7 +93,7 @@ namespace Localizer
 				if (control is ComboBox)
 				{
 					for (int i = 0; i < ((ComboBox)control).Items.Count; i++)
-						((ComboBox)control).Items[i] = (string)resources.GetObject(((ComboBox)control).Name + ".Items" + (i < 1 ? "" : i.ToString()));
+						((ComboBox)control).Items[i] = (string)resources.GetObject(((ComboBox)control).Name + ".Items" + (i < 1 ? "" : i.ToString())) ?? ((ComboBox)control).Items[i];
 				}
 			}
 			resources.ApplyResources(form, "$this");
@@ -141,7 +141,7 @@ namespace Localizer
 						for (int i = 0; i < (o as ComboBox).Items.Count; i++)
 						{
 							string s2 = (o as ComboBox).Name + ".Items" + (i < 1 ? "" : i.ToString());
-							(o as ComboBox).Items[i] = (string)resources.GetObject(s2);
+							(o as ComboBox).Items[i] = (string)resources.GetObject(s2) ?? (o as ComboBox).Items[i];
 						}
 
 					}

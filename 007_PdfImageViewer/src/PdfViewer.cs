@@ -86,7 +86,9 @@ namespace PdfImageViewer
             if (_pdfDoc != null)
             {
                 _pdfDoc.CurrentPage = pageNumber;
+                Image shown = _pdfPictureBox.Image;
                 _pdfPictureBox.Image = GetImage();
+                if (shown != null) shown.Dispose();
                 _pdfPictureBox.Size = _pdfPictureBox.Image.Size;
                 _pdfPictureBox.Left = (this.Width - _pdfPictureBox.Width) / 2;
                 _pdfPictureBox.Top = (this.Height - _pdfPictureBox.Height) / 2;
