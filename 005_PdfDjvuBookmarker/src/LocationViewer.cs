@@ -239,6 +239,8 @@ namespace PdfDjvuBookmarker
 
         private int GetNearest(int y)
         {
+            // y is in the picture's coordinates; row lines are counted from the top of the vertical bar.
+            y -= _yPosition.Top;
             int index = 0;
             int min = int.MaxValue;
             for(int i = 0; i < _rowLines.Count; i++)
@@ -265,7 +267,7 @@ namespace PdfDjvuBookmarker
 
             Rectangle r = new Rectangle(_xPosition.Left + (_xPosition.Width - w) / 2, _yPosition.Top, w, _yPosition.Height);
             _rowLines = PageAnalizer.AnalizeImage((Bitmap)(_picture.Image.Clone()), r, (int)(_vSensibility.Value / 5.0f) + 2);
-            _rowLinesIndex = GetNearest(_mousePoint.Y - _yPosition.Top);
+            _rowLinesIndex = GetNearest(_mousePoint.Y);
         }
 
         internal void StartEdit(MoveMode moveMode)
@@ -325,7 +327,7 @@ namespace PdfDjvuBookmarker
                 }
                 else
                 {
-                    _mousePoint.Y = _rowLines[GetNearest(y - _yPosition.Top)] + _yPosition.Top;
+                    _mousePoint.Y = _rowLines[GetNearest(y)] + _yPosition.Top;
                 }
             }
         }
@@ -413,7 +415,7 @@ namespace PdfDjvuBookmarker
             {
                 if (!_keyboardRowSelection)
                 {
-                    _rowLinesIndex = GetNearest(_mousePoint.Y - _yPosition.Top);
+                    _rowLinesIndex = GetNearest(_mousePoint.Y);
                 }
 
                 _rowLinesIndex++;
@@ -433,7 +435,7 @@ namespace PdfDjvuBookmarker
             {
                 if (!_keyboardRowSelection)
                 {
-                    _rowLinesIndex = GetNearest(_mousePoint.Y - _yPosition.Top);
+                    _rowLinesIndex = GetNearest(_mousePoint.Y);
                 }
 
                 _rowLinesIndex--;
