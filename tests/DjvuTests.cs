@@ -15,7 +15,7 @@ namespace Tests
 {
     /// <summary>
     /// Jobs 8, 9, 10, 12 and 17 on DjVu books made with cjb2, djvm and djvused: outline and page names
-    /// through Djvu, pages through DjvuViewer (003) and through the DjVu control wrapper (001).
+    /// through Djvu, pages through DjvuViewer and through the DjVu control wrapper (AxDjVuCtl).
     /// </summary>
     public class DjvuTests
     {
