@@ -1,5 +1,5 @@
 /*
- * Cleanup half of the event provider: unadvises every sink helper that is still connected and
+ * Teardown of the event provider: unadvises every sink helper that is still connected and
  * releases the connection point, so the control holds no sinks after Dispose.
  */
 #pragma warning disable 1591
