@@ -43,12 +43,12 @@ namespace DJVUCONTROLLib
 		/// </summary>
 		private void Init()
 		{
-			System.Guid CLSID__IDjVuCtlEvents = new System.Guid(new byte[] {
+			System.Guid IID__IDjVuCtlEvents = new System.Guid(new byte[] {
 				0xFD, 0x1F, 0xF5, 0x6C, 0xBA, 0x29, 0xB4, 0x41, 
 				0xAE, 0x45, 0x9D, 0xBB, 0x5E, 0x65, 0x92, 0xEA });
 			// FindConnectionPoint returns the connection point through the out parameter.
 			m_ConnectionPointContainer.FindConnectionPoint(
-        ref CLSID__IDjVuCtlEvents, out m_ConnectionPoint);
+        ref IID__IDjVuCtlEvents, out m_ConnectionPoint);
 			// The list is created together with the connection point, so the calling add can
 			// append its helper right after Init returns.
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
