@@ -1686,8 +1686,7 @@ namespace AxDJVUCONTROLLib
 				{
 					throw new AxHost.InvalidActiveXStateException("GetLastDjVuError",AxHost.ActiveXInvokeKind.MethodInvoke);
 				}
-				string ret = ocx.GetLastDjVuError();
-				return ret;
+				return ocx.GetLastDjVuError();
 			}
 
 			public virtual void RotateBy(string angle)
@@ -1813,8 +1812,7 @@ namespace AxDJVUCONTROLLib
 				{
 					throw new AxHost.InvalidActiveXStateException("GetDocPagesCount",AxHost.ActiveXInvokeKind.MethodInvoke);
 				}
-				int ret = ocx.GetDocPagesCount();
-				return ret;
+				return ocx.GetDocPagesCount();
 			}
 
 			public virtual short GetDocFormatVersion()
@@ -1823,8 +1821,7 @@ namespace AxDJVUCONTROLLib
 				{
 					throw new AxHost.InvalidActiveXStateException("GetDocFormatVersion",AxHost.ActiveXInvokeKind.MethodInvoke);
 				}
-				short ret = ocx.GetDocFormatVersion();
-				return ret;
+				return ocx.GetDocFormatVersion();
 			}
 
 			public virtual short GetPageResolution()
@@ -1833,8 +1830,7 @@ namespace AxDJVUCONTROLLib
 				{
 					throw new AxHost.InvalidActiveXStateException("GetPageResolution",AxHost.ActiveXInvokeKind.MethodInvoke);
 				}
-				short ret = ocx.GetPageResolution();
-				return ret;
+				return ocx.GetPageResolution();
 			}
 
 			public virtual int GetPageLength()
@@ -1843,8 +1839,7 @@ namespace AxDJVUCONTROLLib
 				{
 					throw new AxHost.InvalidActiveXStateException("GetPageLength",AxHost.ActiveXInvokeKind.MethodInvoke);
 				}
-				int ret = ocx.GetPageLength();
-				return ret;
+				return ocx.GetPageLength();
 			}
 
 			public virtual int GetPageWidth()
@@ -1853,8 +1848,7 @@ namespace AxDJVUCONTROLLib
 				{
 					throw new AxHost.InvalidActiveXStateException("GetPageWidth",AxHost.ActiveXInvokeKind.MethodInvoke);
 				}
-				int ret = ocx.GetPageWidth();
-				return ret;
+				return ocx.GetPageWidth();
 			}
 
 			public virtual string GetDocType()
@@ -1863,8 +1857,7 @@ namespace AxDJVUCONTROLLib
 				{
 					throw new AxHost.InvalidActiveXStateException("GetDocType",AxHost.ActiveXInvokeKind.MethodInvoke);
 				}
-				string ret = ocx.GetDocType();
-				return ret;
+				return ocx.GetDocType();
 			}
 
 
