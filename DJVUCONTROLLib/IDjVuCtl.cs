@@ -118,9 +118,9 @@ namespace DJVUCONTROLLib
         void HyperlinkClick(ref bool handled, ref string link, ref string target, ref string description);
         void PlugInError(string message);
         void LayoutChange(string layout);
-        void RequestPassword(string document, int attempt, int flags);
-        void DocumentExpired(string message, ref bool handled);
-        void StartPagePrint(int page, IDjVuPrintHeaderFooterConfig config, ref bool cancel);
+        void RequestPassword(string bstrUrl, int nRegId, int nReTry);
+        void DocumentExpired(string bstrUrl, ref bool bOpenIt);
+        void StartPagePrint(int page, IDjVuPrintHeaderFooterConfig config, ref bool bContinue);
         void EndPagePrint(bool success);
         void StartDocPrint();
         void EndDocPrint();
@@ -179,9 +179,9 @@ namespace DJVUCONTROLLib
     public delegate void _IDjVuCtlEvents_HyperlinkClickEventHandler(ref bool handled, ref string link, ref string target, ref string description);
     public delegate void _IDjVuCtlEvents_PlugInErrorEventHandler(string message);
     public delegate void _IDjVuCtlEvents_LayoutChangeEventHandler(string layout);
-    public delegate void _IDjVuCtlEvents_RequestPasswordEventHandler(string document, int attempt, int flags);
-    public delegate void _IDjVuCtlEvents_DocumentExpiredEventHandler(string message, out bool handled);
-    public delegate void _IDjVuCtlEvents_StartPagePrintEventHandler(int page, IDjVuPrintHeaderFooterConfig config, ref bool cancel);
+    public delegate void _IDjVuCtlEvents_RequestPasswordEventHandler(string bstrUrl, int nRegId, int nReTry);
+    public delegate void _IDjVuCtlEvents_DocumentExpiredEventHandler(string bstrUrl, out bool bOpenIt);
+    public delegate void _IDjVuCtlEvents_StartPagePrintEventHandler(int page, IDjVuPrintHeaderFooterConfig config, ref bool bContinue);
     public delegate void _IDjVuCtlEvents_EndPagePrintEventHandler(bool success);
     public delegate void _IDjVuCtlEvents_StartDocPrintEventHandler();
     public delegate void _IDjVuCtlEvents_EndDocPrintEventHandler();

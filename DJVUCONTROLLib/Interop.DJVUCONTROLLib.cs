@@ -110,29 +110,29 @@ namespace DJVUCONTROLLib
             }
         }
         
-        public void RequestPassword(string document, int attempt, int flags)
+        public void RequestPassword(string bstrUrl, int nRegId, int nReTry)
         {
             if ((this.m_RequestPasswordDelegate != null))
             {
-                this.m_RequestPasswordDelegate.Invoke(document, attempt, flags);
+                this.m_RequestPasswordDelegate.Invoke(bstrUrl, nRegId, nReTry);
                 return;
             }
         }
         
-        public void DocumentExpired(string message, ref bool handled)
+        public void DocumentExpired(string bstrUrl, ref bool bOpenIt)
         {
             if ((this.m_DocumentExpiredDelegate != null))
             {
-                this.m_DocumentExpiredDelegate(message, out handled);
+                this.m_DocumentExpiredDelegate(bstrUrl, out bOpenIt);
                 return;
             }
         }
         
-        public void StartPagePrint(int page, DJVUCONTROLLib.IDjVuPrintHeaderFooterConfig config, ref bool cancel)
+        public void StartPagePrint(int page, DJVUCONTROLLib.IDjVuPrintHeaderFooterConfig config, ref bool bContinue)
         {
             if ((this.m_StartPagePrintDelegate != null))
             {
-                this.m_StartPagePrintDelegate.Invoke(page, config, ref cancel);
+                this.m_StartPagePrintDelegate.Invoke(page, config, ref bContinue);
                 return;
             }
         }
