@@ -52,10 +52,10 @@ namespace Localizer
 			control.SuspendLayout();
 			try
 			{
-				string name = resources.GetObject(control.Name + ".ToolTipText") as string;
-				if (name != null && name != "")
+				string toolTipText = resources.GetObject(control.Name + ".ToolTipText") as string;
+				if (toolTipText != null && toolTipText != "")
 				{
-					toolTip.SetToolTip(control, name);
+					toolTip.SetToolTip(control, toolTipText);
 				}
 			}
 			catch
@@ -118,14 +118,13 @@ namespace Localizer
 						Menu menu = (Menu)info.GetValue(control);
 						foreach (MenuItem mi in menu.MenuItems)
 						{
-							foreach (FieldInfo info1 in fi)
+							foreach (FieldInfo itemField in fi)
 							{
-								if (info1.FieldType == typeof(MenuItem))
+								if (itemField.FieldType == typeof(MenuItem))
 								{
-									if (info1.GetValue(control) == mi)
+									if (itemField.GetValue(control) == mi)
 									{
-										string result = (string)resources.GetObject(info1.Name + ".Text");
-										mi.Text = result;
+										mi.Text = (string)resources.GetObject(itemField.Name + ".Text");
 										break;
 									}
 								}
@@ -140,8 +139,8 @@ namespace Localizer
 					{
 						for (int i = 0; i < (o as ComboBox).Items.Count; i++)
 						{
-							string s2 = (o as ComboBox).Name + ".Items" + (i < 1 ? "" : i.ToString());
-							(o as ComboBox).Items[i] = (string)resources.GetObject(s2) ?? (o as ComboBox).Items[i];
+							string key = (o as ComboBox).Name + ".Items" + (i < 1 ? "" : i.ToString());
+							(o as ComboBox).Items[i] = (string)resources.GetObject(key) ?? (o as ComboBox).Items[i];
 						}
 
 					}
@@ -150,8 +149,8 @@ namespace Localizer
 						TreeView t = o as TreeView;
 						for (int i = 0; i < t.Nodes.Count; i++)
 						{
-							string s2 = t.Name + ".Nodes" + (i == 0 ? "" : i.ToString());
-							t.Nodes[i] = (TreeNode)resources.GetObject(s2);
+							string key = t.Name + ".Nodes" + (i == 0 ? "" : i.ToString());
+							t.Nodes[i] = (TreeNode)resources.GetObject(key);
 						}
 					}
 					if (o is TreeViewAdv)
