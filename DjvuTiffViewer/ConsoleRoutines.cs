@@ -21,12 +21,12 @@ namespace DjvuTiffViewer
             string tmpdir = GetAppDataDir();
             if ( Directory.Exists(tmpdir) )
             {
-               string[] file = Directory.GetFiles( tmpdir);
-               foreach ( string fl in file )
+               string[] files = Directory.GetFiles( tmpdir);
+               foreach ( string file in files )
                {
-                   if ( Path.GetExtension( fl ).StartsWith(".tif") )
+                   if ( Path.GetExtension( file ).StartsWith(".tif") )
                    {
-                       File.Delete(fl);
+                       File.Delete(file);
                    }
                }
             }
@@ -80,11 +80,11 @@ namespace DjvuTiffViewer
             myProcess.StartInfo = myProcessStartInfo;
             myProcess.Start();
             myProcess.BeginErrorReadLine();
-            string tmpStr = myProcess.StandardOutput.ReadToEnd().Replace(Environment.NewLine, "~");
-            string[] arr = tmpStr.Split(new char[] { '~' }, StringSplitOptions.RemoveEmptyEntries);
+            string output = myProcess.StandardOutput.ReadToEnd().Replace(Environment.NewLine, "~");
+            string[] lines = output.Split(new char[] { '~' }, StringSplitOptions.RemoveEmptyEntries);
             myProcess.WaitForExit();
             myProcess.Dispose();
-            return arr.Length > 0 ? arr[arr.Length - 1] : "0";
+            return lines.Length > 0 ? lines[lines.Length - 1] : "0";
         }
     }
 }

@@ -50,8 +50,7 @@ namespace DjvuTiffViewer
         /// </summary>
         public void ShowPage(int pageNumber)
         {
-            string tiffName ="";
-            tiffName = ConsoleRoutines.GetTifPage(SRC, pageNumber);
+            string tiffName = ConsoleRoutines.GetTifPage(SRC, pageNumber);
             if (tiffName != "")
             {
                 // Read through the framework's file access, which maps the working folder's
