@@ -462,8 +462,8 @@ namespace TextControl
                 string s = "";
                 string symbol = "";
 
-                int character = _tbClipboard.GetLineFromCharIndex(_tbClipboard.SelectionStart);
-                s = _tbClipboard.Lines[character].TrimEnd();
+                int currentLine = _tbClipboard.GetLineFromCharIndex(_tbClipboard.SelectionStart);
+                s = _tbClipboard.Lines[currentLine].TrimEnd();
                 if (s.Length > 0 && char.IsPunctuation(s[s.Length - 1]))
                 {
                     symbol = s.Substring(s.Length - 1, 1);
@@ -479,7 +479,7 @@ namespace TextControl
                         }
                         priorPageNumber = pageNumber;
                     }
-                    ScrollToLine(character);
+                    ScrollToLine(currentLine);
                 }
                 else
                     MessageBox.Show(_locRM.GetString("SelectedStringIsNotSymbolEnded"));
