@@ -285,26 +285,24 @@ namespace TextControl
             if (curLine < _tbClipboard.Lines.Length - 1)
             {
                 string nextLine = _tbClipboard.Lines[curLine + 1].Trim(' ');
-                string curLineTr1 = _tbClipboard.Lines[curLine].Trim(' ');
+                string curLineTr = _tbClipboard.Lines[curLine].Trim(' ');
 
                 string lastCharSeparator = " ";
-                if (curLineTr1 == "")
+                if (curLineTr == "")
                 {
                     lastCharSeparator = "";
                 } else 
-                    if (curLineTr1.Length > 2 && _deleteDefis != MemoryBoxResult.NoToAll &&
-                        curLineTr1[curLineTr1.Length - 1] == '-')
+                    if (curLineTr.Length > 2 && _deleteDefis != MemoryBoxResult.NoToAll &&
+                        curLineTr[curLineTr.Length - 1] == '-')
                 {
                     if (_deleteDefis != MemoryBoxResult.YesToAll)
                         _deleteDefis = _memoryBox.ShowMemoryDialog(_locRM.GetString("Hyphen") + Environment.NewLine + _locRM.GetString("DeleteHyphen"), _locRM.GetString("Merging"), MemoryBoxModes.YesToAllNoToAll);
                     if (_deleteDefis == MemoryBoxResult.Yes || _deleteDefis == MemoryBoxResult.YesToAll)
                     {
-                        curLineTr1 = curLineTr1.Substring(0, curLineTr1.Length - 1);
+                        curLineTr = curLineTr.Substring(0, curLineTr.Length - 1);
                         lastCharSeparator = "";
                     }
                 }
-
-                string curLineTr = curLineTr1;
 
                 string pageNumber = GetPageNumber(curLineTr);
                 // Сливаем только если строка не содержит номер страницы.
