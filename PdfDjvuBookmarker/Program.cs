@@ -20,8 +20,7 @@ namespace PdfDjvuBookmarker
                 // The message is shown only for exceptions that will end the process.
                 if (e.IsTerminating)
                 {
-                    object ex = e.ExceptionObject;
-                    MessageBox.Show(ex.ToString());
+                    MessageBox.Show(e.ExceptionObject.ToString());
                 }
             });
 
