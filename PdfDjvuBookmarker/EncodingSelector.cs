@@ -239,9 +239,9 @@ namespace PdfDjvuBookmarker
             return string.Format("{0} - {1}", Encoding.EncodingName, Encoding.CodePage);
         }
         
-        internal void Translate(Localizer.Locale _locale)
+        internal void Translate(Localizer.Locale locale)
         {
-            _locale.TranslateForm(this, null);
+            locale.TranslateForm(this, null);
         }
 
     }
