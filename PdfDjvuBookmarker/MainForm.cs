@@ -1130,57 +1130,57 @@ namespace PdfDjvuBookmarker
 			List<NodeContent> nodeContentList = new List<NodeContent>();
 			foreach (string currentRow in lines)
 			{
-				string tempStr = currentRow.TrimEnd(' ');
-				if (tempStr == "")
+				string row = currentRow.TrimEnd(' ');
+				if (row == "")
 				{
 					continue;
 				}
-				string[] str = tempStr.Split('\t');
-				if (str.Length > 0)
+				string[] parts = row.Split('\t');
+				if (parts.Length > 0)
 				{
 					bool hasDestination = true;
 					IDestination destination =
-						DestinationCreator.CreateDestination(str[str.Length - 1]);
+						DestinationCreator.CreateDestination(parts[parts.Length - 1]);
 					if (destination is Undefined)
 					{
 						hasDestination = false;
 					}
 					if (hasDestination)
 					{
-						if (str.Length > 1)
+						if (parts.Length > 1)
 						{
-							nodeContentList.Add(new NodeContent(tempStr.Substring(
-								0, tempStr.Length - str[str.Length - 1].Length), destination));
+							nodeContentList.Add(new NodeContent(row.Substring(
+								0, row.Length - parts[parts.Length - 1].Length), destination));
 						}
 						else
 						{
-							nodeContentList.Add(new NodeContent(tempStr, destination));
+							nodeContentList.Add(new NodeContent(row, destination));
 						}
 					}
 					else
 					{
-						nodeContentList.Add(TryGetNodeContentByFinishingLetters(tempStr));
+						nodeContentList.Add(TryGetNodeContentByFinishingLetters(row));
 					}
 				}
 				else
 				{
-					nodeContentList.Add(TryGetNodeContentByFinishingLetters(tempStr));
+					nodeContentList.Add(TryGetNodeContentByFinishingLetters(row));
 				}
 			}
 			return nodeContentList;
 		}
 
-		private static NodeContent TryGetNodeContentByFinishingLetters(string tempStr)
+		private static NodeContent TryGetNodeContentByFinishingLetters(string row)
 		{
-			string pageNumberStr = TextControl.TextEditor.GetPageNumber(tempStr);
+			string pageNumberStr = TextControl.TextEditor.GetPageNumber(row);
 			if (pageNumberStr.Length > 0)
 			{
-				return new NodeContent(tempStr.Substring(0, tempStr.Length - pageNumberStr.Length),
+				return new NodeContent(row.Substring(0, row.Length - pageNumberStr.Length),
 					new Page(Convert.ToInt32(pageNumberStr)));
 			}
 			else
 			{
-				return new NodeContent(tempStr, new Undefined());
+				return new NodeContent(row, new Undefined());
 			}
 		}
 
