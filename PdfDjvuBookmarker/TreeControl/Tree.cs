@@ -76,18 +76,18 @@ namespace PdfDjvuBookmarker.TreeControl
 		{
 			ExternalKeyDownAction = method;
 		}
-		private PageNumberChangedEventHandler h;
+		private PageNumberChangedEventHandler _pageNumberChanged;
 		public event PageNumberChangedEventHandler PageNumberChanged
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				h += value;
+				_pageNumberChanged += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				h -= value;
+				_pageNumberChanged -= value;
 			}
 		}
 
@@ -180,7 +180,7 @@ namespace PdfDjvuBookmarker.TreeControl
 			_treeView.BeginUpdate();
 			ExpandLevel(_treeView.Root.Children, 0, nodes);
 			_treeView.EndUpdate();
-			h();
+			_pageNumberChanged();
 		}
 
 		public void SelectFirstNode()
@@ -408,7 +408,7 @@ namespace PdfDjvuBookmarker.TreeControl
 			{
 				if (IsSelectedNodeLevelCorrect())
 				{
-					h();
+					_pageNumberChanged();
 				}
 				else
 				{
@@ -743,8 +743,8 @@ namespace PdfDjvuBookmarker.TreeControl
 					{
 						if (((node.Tag as MyNode).FontStyle & fontStyle) == fontStyle)
 						{
-							var node_ = (node.Tag as MyNode);
-							node_.FontStyle = node_.FontStyle & ~fontStyle;
+							var myNode = (node.Tag as MyNode);
+							myNode.FontStyle = myNode.FontStyle & ~fontStyle;
 						}
 					}
 				}
