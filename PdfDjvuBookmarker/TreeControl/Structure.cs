@@ -161,8 +161,7 @@ namespace PdfDjvuBookmarker.TreeControl
                
                 if ((node.Tag as MyNode).Id >= selId)
                 {
-                    MyNode node2 = node.Tag as MyNode;
-                    UpdateLocation(applyToX, applyToY, pt, node2);
+                    UpdateLocation(applyToX, applyToY, pt, node.Tag as MyNode);
                 }
             }
             SetChanged();
@@ -428,11 +427,11 @@ namespace PdfDjvuBookmarker.TreeControl
         {
             int start = 0;
 
-            MyNode d = deletedNode.Tag as MyNode;
-            int deletedId = d.Id;
-            if (d.Nodes.Count > 0) //выделенный элемент имеет сыновей
+            MyNode deleted = deletedNode.Tag as MyNode;
+            int deletedId = deleted.Id;
+            if (deleted.Nodes.Count > 0) //выделенный элемент имеет сыновей
             {
-                start = GetLastChildNode(d).Id + 1;
+                start = GetLastChildNode(deleted).Id + 1;
             }
             else
             {
@@ -690,20 +689,20 @@ namespace PdfDjvuBookmarker.TreeControl
                 int start = 0;
                 foreach (Node item in selectedNodes)
                 {
-                    int node = allNodes.IndexOf(item);
-                    for (int j = start; j < node; j++)
+                    int nodeIndex = allNodes.IndexOf(item);
+                    for (int j = start; j < nodeIndex; j++)
                     {
                         if (parentNode.Parent.Index == -1)
                             allNodes[j].Parent = _model.Nodes[index];
                         else
                             allNodes[j].Parent = (parentNode.Parent.Tag as Node).Nodes[index];
                     }
-                    start = node + 1;
+                    start = nodeIndex + 1;
                     index++;
                     if (parentNode.Parent.Index == -1)
-                        _model.Nodes.Insert(index, allNodes[node]);
+                        _model.Nodes.Insert(index, allNodes[nodeIndex]);
                     else
-                        (parentNode.Parent.Tag as Node).Nodes.Insert(index, allNodes[node]);
+                        (parentNode.Parent.Tag as Node).Nodes.Insert(index, allNodes[nodeIndex]);
                 }
                 for (int j = start; j < allNodes.Count; j++)
                 {
@@ -903,18 +902,18 @@ namespace PdfDjvuBookmarker.TreeControl
         /// <param name="djvuPageNames">Соответствия имен и номеров страниц</param>
         internal void ReplaceAllNamedDestinationsWithPageNumbers(List<DjvuPageName> djvuPageNames)
         {
-            DjvuPageName d; 
+            DjvuPageName pageName; 
             foreach (TreeNodeAdv node in _tree.AllNodes)
             {
                 if ((node.Tag as MyNode).Destination is DjvuNamedPage)
                 {
-                    d = djvuPageNames.Find(n => n.Name == ((node.Tag as MyNode).Destination as DjvuNamedPage).ExternalFile);
-                    if (d == null)
+                    pageName = djvuPageNames.Find(n => n.Name == ((node.Tag as MyNode).Destination as DjvuNamedPage).ExternalFile);
+                    if (pageName == null)
                     {
                         MessageBox.Show(LocRMSingleton.Instance.GetString("NotFoundNamedPageInDjvuFile") + " " + ((node.Tag as MyNode).Destination as DjvuNamedPage).ExternalFile);
                         break; 
                     }
-                    (node.Tag as MyNode).Destination = Page.TryCreateByCandidate(d.Number.ToString());
+                    (node.Tag as MyNode).Destination = Page.TryCreateByCandidate(pageName.Number.ToString());
 
                 }
             }
