@@ -60,7 +60,7 @@ namespace PdfDjvuBookmarker
             {
                 if(int.Parse(c.Tag.ToString()) == id)
                 {
-                    return (c as Control);
+                    return c;
                 }
             }
             return null;
