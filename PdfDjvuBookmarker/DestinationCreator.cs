@@ -25,8 +25,7 @@ namespace PdfDjvuBookmarker {
             if ((destination = PdfOpenFile.TryCreateByCandidate(candidate)) != null) {
                 return destination;
             }
-            destination = new Undefined();
-            return destination;
+            return new Undefined();
         }
 
     }
