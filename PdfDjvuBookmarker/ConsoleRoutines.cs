@@ -38,13 +38,13 @@ namespace PdfDjvuBookmarker
             {
                 if (Directory.Exists(parentDirName))
                 {
-                    string[] subDirs = Directory.GetFiles(parentDirName);
-                    foreach (string subDir in subDirs)
-                        File.Delete(subDir);
+                    string[] files = Directory.GetFiles(parentDirName);
+                    foreach (string file in files)
+                        File.Delete(file);
 
-                    string[] subSubDirs = Directory.GetDirectories(parentDirName);
-                    foreach (string subSubDir in subSubDirs)
-                        DeleteDirWithSubdir(subSubDir);
+                    string[] subDirs = Directory.GetDirectories(parentDirName);
+                    foreach (string subDir in subDirs)
+                        DeleteDirWithSubdir(subDir);
 
                     Directory.Delete(parentDirName);
                 }
@@ -69,10 +69,10 @@ namespace PdfDjvuBookmarker
             return Application.StartupPath + Path.DirectorySeparatorChar;
         }
 
-        public static void TryDeleteFile(string dsetFile)
+        public static void TryDeleteFile(string fileName)
         {
-            if (File.Exists(dsetFile))
-                File.Delete(dsetFile);
+            if (File.Exists(fileName))
+                File.Delete(fileName);
         }
 
         #region Djvu
@@ -163,13 +163,13 @@ namespace PdfDjvuBookmarker
             string dir = GetAppDataDir();
             if (Directory.Exists(dir))
             {
-                string[] subDirs = Directory.GetFiles(dir);
-                foreach (string subDir in subDirs)
+                string[] files = Directory.GetFiles(dir);
+                foreach (string file in files)
                 {
                     // Matches ".tif" and ".tiff" extensions, case-sensitively, only in the top
                     // level of the working folder.
-                    if (Path.GetExtension(subDir).StartsWith(".tif"))
-                        File.Delete(subDir);
+                    if (Path.GetExtension(file).StartsWith(".tif"))
+                        File.Delete(file);
                 }
             }
         }
@@ -183,8 +183,8 @@ namespace PdfDjvuBookmarker
         internal static string ExtractChunks(string djvuFileName)
         {
             Process prc = new Process();
-            string bookmarkFileName = GetAppDataDir() + "chunks.txt";
-            TryDeleteFile(bookmarkFileName);
+            string chunksFileName = GetAppDataDir() + "chunks.txt";
+            TryDeleteFile(chunksFileName);
             ProcessStartInfo psInfo = new ProcessStartInfo("getchunks.bat");
 
             psInfo.WorkingDirectory = GetAppDir();
@@ -198,19 +198,19 @@ namespace PdfDjvuBookmarker
             // Argument order is reversed from ExtractBookmarks: the output file comes first, then
             // the DjVu file.
             psInfo.Arguments =
-                "\"" + bookmarkFileName +
+                "\"" + chunksFileName +
                 "\" \"" + djvuFileName + "\"";
             prc.StartInfo = psInfo;
             prc.Start();
             prc.WaitForExit();
             prc.Close();
 
-            FileInfo f = new FileInfo(bookmarkFileName);
+            FileInfo f = new FileInfo(chunksFileName);
             if (f.Exists && f.Length > 0)
-                return bookmarkFileName;
+                return chunksFileName;
             else
             {
-                TryDeleteFile(bookmarkFileName);
+                TryDeleteFile(chunksFileName);
                 return "";
             }
         }
