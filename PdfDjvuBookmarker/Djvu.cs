@@ -75,8 +75,7 @@ namespace PdfDjvuBookmarker
 
     private static void TryAddPageName(string line, List<DjvuPageName> pageNames)
     {
-      string p = line.Trim();
-      if (p.StartsWith("FORM:DJVU"))
+      if (line.Trim().StartsWith("FORM:DJVU"))
       {
         string[] arr = line.TrimEnd().Split(' ');
         foreach (string s in arr)
@@ -123,14 +122,14 @@ namespace PdfDjvuBookmarker
       while (i < lines.Count)
       {
         string ds = lines[i];
-        MyNode parent = new MyNode(lines[i - 1]);
-        parent.Id = id++;
+        MyNode node = new MyNode(lines[i - 1]);
+        node.Id = id++;
         string[] ss = ds.Split('"');
-        parent.Destination = DestinationCreator.CreateDestination(ss[1]);
+        node.Destination = DestinationCreator.CreateDestination(ss[1]);
         if (stack.Count == 0)
-          model.Nodes.Add(parent);
+          model.Nodes.Add(node);
         else
-          stack.Peek().Nodes.Add(parent);
+          stack.Peek().Nodes.Add(node);
         if (ds.Contains(")"))
         {
           string[] arr = ds.Split(')');
@@ -139,7 +138,7 @@ namespace PdfDjvuBookmarker
               stack.Pop();
         }
         else
-          stack.Push(parent);
+          stack.Push(node);
 
         i += 2;
       }
@@ -206,10 +205,10 @@ namespace PdfDjvuBookmarker
           {
             if (char.IsDigit(s[i + 1]))
             {
-              byte b1 = byte.Parse(s[i + 3].ToString());
-              byte b2 = byte.Parse(s[i + 2].ToString());
-              byte b3 = byte.Parse(s[i + 1].ToString());
-              byte b = (byte)(b1 + (b2 * 8) + (b3 * 64));
+              byte ones = byte.Parse(s[i + 3].ToString());
+              byte eights = byte.Parse(s[i + 2].ToString());
+              byte sixtyFours = byte.Parse(s[i + 1].ToString());
+              byte b = (byte)(ones + (eights * 8) + (sixtyFours * 64));
               bytes.Add(b);
               i += 4;
               continue;
