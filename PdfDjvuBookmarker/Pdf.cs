@@ -28,10 +28,10 @@ namespace PdfDjvuBookmarker
     public static int GetPagesCount(string fileName)
     {
       PdfReader pdfReader = new PdfReader(fileName);
-      int pageNumber = pdfReader.NumberOfPages;
+      int pagesCount = pdfReader.NumberOfPages;
       pdfReader.Close();
 
-      return pageNumber;
+      return pagesCount;
     }
 
     /// <summary>
@@ -299,9 +299,8 @@ namespace PdfDjvuBookmarker
     private static string ConvertFrom1252(string fileDestination)
     {
       Encoding win1252 = Encoding.GetEncoding("windows-1252");
-      byte[] unicodeBytes = win1252.GetBytes(fileDestination);
-      string unicodeString = Encoding.Default.GetString(unicodeBytes);
-      return unicodeString;
+      byte[] win1252Bytes = win1252.GetBytes(fileDestination);
+      return Encoding.Default.GetString(win1252Bytes);
     }
   }
 };
