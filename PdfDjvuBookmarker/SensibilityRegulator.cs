@@ -97,14 +97,14 @@ namespace PdfDjvuBookmarker
         }
         private void SetTuneGridValue (int x)
         {
-            int temp = (int) (100.0f * (x - 2) / (Width - 4));
-            if (temp < 0)
-                temp = 0;
-            if (temp > 100)
-                temp = 100;
-            if (temp != _value)
+            int percent = (int) (100.0f * (x - 2) / (Width - 4));
+            if (percent < 0)
+                percent = 0;
+            if (percent > 100)
+                percent = 100;
+            if (percent != _value)
             {
-                _value = temp;
+                _value = percent;
                 Invalidate ();
             }
             if (UpdateValue != null)
