@@ -26,11 +26,11 @@ namespace PdfDjvuBookmarker
             InitializeComponent();
             UpdateSensibilityVisible();
 
-            _vSensibility.OnUpdateValue(OnVSensibilityUpdate);
-            _hSensibility.OnUpdateValue(OnVSensibilityUpdate);
+            _vSensibility.OnUpdateValue(OnSensibilityUpdate);
+            _hSensibility.OnUpdateValue(OnSensibilityUpdate);
         }
 
-        public void OnVSensibilityUpdate()
+        public void OnSensibilityUpdate()
         {
             if (_picture.Visible)
             {
