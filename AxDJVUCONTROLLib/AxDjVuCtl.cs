@@ -8,7 +8,7 @@ using System.Windows.Forms.Design;
 namespace AxDJVUCONTROLLib
 {
 	/// <summary>
-	/// 支持调用 ActiveX 控件的 AxHost 包装器
+	/// AxHost wrapper through which the program calls the DjVu ActiveX control.
 	/// </summary>
 	[DesignTimeVisible(true)]
 	[AxHost.ClsidAttribute("{0e8d0700-75df-11d3-8b4a-0008c7450c4a}")]
