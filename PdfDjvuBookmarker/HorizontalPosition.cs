@@ -114,7 +114,7 @@ namespace PdfDjvuBookmarker {
             // The division is done in float so that Value over Maximum is not truncated to zero by
             // integer division; for example, Width 397, Value 25 and Maximum 100 give 99.25, cast
             // down to a 99-pixel fill.
-            int width = (int)((float)Width * (float)_value / (float)Maximum);
+            int width = (int)((float)Width * _value / Maximum);
             if( _entered ) {
                 // The background is painted first, the fill goes over it, and the border is drawn
                 // last so neither fill covers it.

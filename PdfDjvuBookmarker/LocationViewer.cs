@@ -213,8 +213,8 @@ namespace PdfDjvuBookmarker
             if (len > _yPosition.Maximum) len = _yPosition.Maximum;
 
             _yPosition.Value = len;
-            _mousePoint.X = _xPosition.Left + (int)(((float)_xPosition.Width * ((float)_xPosition.Value) / _xPosition.Maximum));
-            _mousePoint.Y = _yPosition.Top + (int)(((float)_yPosition.Height * ((float)_yPosition.Value) / _yPosition.Maximum));
+            _mousePoint.X = _xPosition.Left + (int)(((float)_xPosition.Width * _xPosition.Value / _xPosition.Maximum));
+            _mousePoint.Y = _yPosition.Top + (int)(((float)_yPosition.Height * _yPosition.Value / _yPosition.Maximum));
         }
         private void _picture_Paint(object sender, PaintEventArgs e)
         {

@@ -70,7 +70,7 @@ namespace PdfDjvuBookmarker
         }
         protected override void OnPaint (PaintEventArgs e)
         {
-            int sensibilityWidth = (int) ((float) (Width - 2) * (float) _value / 100);
+            int sensibilityWidth = (int) ((float) (Width - 2) * _value / 100);
             string text = Text + _value.ToString () + "%";
             if (_entered || _settingGrid)
             {

@@ -18,7 +18,7 @@ namespace PdfDjvuBookmarker {
         }
 
         protected override void OnPaint( System.Windows.Forms.PaintEventArgs e ) {
-            int height = (int)((float)Height * (float)_value / (float)Maximum);
+            int height = (int)((float)Height * _value / Maximum);
             if( _entered ) {
                 e.Graphics.FillRectangle( _enteredWhiteBrush, 0, 0, Width - 1, Height - 1 );
                 e.Graphics.FillRectangle( _enteredFillBrush, 0, 0, Width - 1, height );

@@ -133,9 +133,9 @@ namespace PdfDjvuBookmarker.TreeControl
       ci.NumberFormat.NumberDecimalSeparator = ".";
       ci.NumberFormat.NumberGroupSeparator = "";
 
-      return string.Format(ci, "{0:F5}", (float)_color.R / 255d) + " " +
-        string.Format(ci, "{0:F5}", (float)_color.G / 255d) + " " +
-        string.Format(ci, "{0:F5}", (float)_color.B / 255d);
+      return string.Format(ci, "{0:F5}", _color.R / 255d) + " " +
+        string.Format(ci, "{0:F5}", _color.G / 255d) + " " +
+        string.Format(ci, "{0:F5}", _color.B / 255d);
     }
 
     internal void TryUpdateDraw(DrawEventArgs e)
